@@ -1,0 +1,836 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ವ್ಯಾಕರಣ.FormsControls;
+
+namespace ವ್ಯಾಕರಣ
+{
+    /// <summary>
+    /// Joins a first word (PoorvaPada) and a second word (UttaraPada) by one rule and records the
+    /// rule's display name in _sandhiHesaru. Each instance keeps the chosen origin and elision
+    /// choice between calls, so one instance should not be shared across concurrent joins.
+    /// </summary>
+    public class Sandhi
+    {        
+        private string _selectedText;
+        private string _sandhiHesaru;
+        private string _PadadaMoola = "Sanskrit";
+        /// <summary>
+        /// Defaults to true, which disables the native-word elision (lopa) check unless a caller or
+        /// the user turns it off.
+        /// </summary>
+        private bool _ArthaVyatyasa = true;
+        private enum MatreKaala
+        {
+            OnduMatre=1,
+            EraduMatre=2,
+            MooruMatre=3,
+        }
+        /// <summary>
+        /// These values equal the integer codes returned by SwaraSandhiHudukuvike (1 to 7) and
+        /// VyanjanaSandhiHudukuvike (8 to 11), and Sandhisu branches on those integers. Renumbering
+        /// here without changing the branches would desynchronise them.
+        /// </summary>
+        private enum SandhiVidha
+        {
+            None=0,
+            LopaSandhi=1,
+            YaKarAgamaSandhi=2,
+            VaKarAgamaSandhi=3,
+            SavarnaDheergaSandhi=4,
+            GunaSandhi=5,
+            VriddiSandhi =6,
+            YanSandhi=7,
+            AdeshaSandhi=8,
+            JashthvaSandhi=9,
+            SchutvaSandhi=10,
+            AnuNasikaSandhi=11
+        }
+        public string sandhiHesaru
+        {
+            get
+            {
+                return _sandhiHesaru ;
+            }
+        }
+        private char[] HrasvaSwara = {
+            'ಅ',
+             'ಇ','ಉ','ಋ','ಎ','ಒ'};
+        private char[] HrasvaSwaraExtended = {'ಅ', 
+            'ಿ','ು','ೃ' ,'ೆ',  'ೊ'};
+        private char[] DheergaSwara =  {
+         'ಆ','ಈ', 'ಊ','ಏ', 'ಓ','ಐ',  'ಔ' };
+        private char[] DheergaSwaraExtended = {
+      'ಾ','ೀ', 'ೂ','ೇ', 'ೋ','ೈ','ೌ', 'ೄ' }; //This one's केवल ೠ
+        private char[] VarghiyaVyanjanagalu = { 'ಕ','ಖ', 'ಗ', 'ಘ', 'ಚ','ಛ', 'ಜ',  'ಝ',  'ಟ','ಠ', 'ಡ', 'ಢ',  'ತ', 'ಥ', 'ದ', 'ಧ', 'ಪ','ಫ', 'ಬ',  'ಭ' };
+        private char[] AvarghiyaVyanjanagalu = { 'ಯ', 'ರ', 'ಲ', 'ವ', 'ಶ', 'ಷ', 'ಸ', 'ಹ', 'ಳ', 'ಱ', 'ೞ' };
+        private char[] AnuNasikagalu = { 'ಙ', 'ಞ', 'ಣ', 'ನ', 'ಮ' };
+        private char[] PratamaVyanjanakshara = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+        /// <summary>
+        /// Maps an independent vowel to the dependent sign used after a consonant. 'ಅ' maps to
+        /// itself because the inherent vowel has no sign, and callers test for 'ಅ' to mean "append
+        /// no sign". '\0' maps to itself so helpers that found no match return '\0' instead of
+        /// throwing. Any key not listed throws KeyNotFoundException.
+        /// </summary>
+        Dictionary<char, char> SwaraMap = new Dictionary<char, char>()
+        {
+            {'ಆ','ಾ'},
+            {'ಇ','ಿ' },
+            {'ಈ','ೀ' },
+            {'ಉ','ು' },
+            {'ಊ','ೂ' },
+            {'ಋ','ೃ' },
+            {'ೠ','ೄ' },
+            {'ಎ','ೆ' },
+            {'ಏ','ೇ' },
+            {'ಐ','ೈ' },
+            {'ಒ','ೊ' },
+            {'ಓ','ೋ' },
+            {'ಔ','ೌ' },
+            {'ಅ','ಅ' },
+            {'\0','\0' }
+        };
+        private char[] PlutaSwara = { };
+        public bool ArthaVyatyasa
+        {
+            set
+            {
+                _ArthaVyatyasa = value;
+            }
+        }
+         public Sandhi()
+        {
+
+        }
+        public Sandhi(string selectedText)
+        {
+            _selectedText = selectedText;
+
+        }
+        /// <summary>
+        /// Returns the joined word, or an empty string when no rule applies or a long (pluta)
+        /// ending blocks a native join. Vowel junctions are tried first. Control reaches the
+        /// consonant checks only when the second word does not start with a vowel, or when the
+        /// first word ends in a bare first-row stop.
+        /// </summary>
+        public string Sandhisu(string PoorvaPada, string UttaraPada,string padadaMoola,bool clarifyWithUser, bool Arthavyatyasa1=true)
+        {
+            string output = "";
+            _ArthaVyatyasa = Arthavyatyasa1;
+            Pada up = new Pada(UttaraPada);
+            Pada pp = new Pada(PoorvaPada);
+            bool isAnthaVyanjana= pp.ArdhaVyanjana;
+            char PoorvaAnthimaSwara = pp.AnthimaSwara;
+            char UttaraPrathamaSwara = up.PrathamaSwara;
+            char UttaraPrathamaVyanjana= up.PrathamaVyanjana;
+            char PooorvaAnthimaVyanjana = pp.AnthimaVyanjana;
+            var UttaraPrathamaSwaraKaalaMatre = up.KaalaMatre;
+            var PoorvaAnthimaSwaraKaalaMatre = pp.KaalaMatre;
+            int swaraSandhihudukuvike;
+            char sandhiAksharaSwara;
+            // Ask user for padadamoola language:
+            if (clarifyWithUser)
+            {
+                AydaBashe aydaBashe = new AydaBashe();
+                aydaBashe.ShowDialog();
+                _PadadaMoola = aydaBashe.selectedLanguage;
+                aydaBashe.Close();
+            }
+            else
+            {
+                _PadadaMoola = padadaMoola;
+            }
+            if(_PadadaMoola=="Kannada" && pp.EndsWithPluta)
+            {
+                MessageBox.Show("ಪೂರ್ವ ಪದದ ಕೊನೆಯ ಸ್ವರವು ಪ್ಲುತವಾಗಿದ್ದು ಕನ್ನಡ ಪದಗಳ ಸಂಧಿ ಸಾಧ್ಯವಿಲ್ಲ");
+                return output;
+            }
+            // Swara Sandhi Check
+            if (HrasvaSwara.Contains(UttaraPrathamaSwara) || DheergaSwara.Contains(UttaraPrathamaSwara))
+            {
+
+                if (UttaraPrathamaVyanjana == '\0') //Uttara starts with vowel
+                 {
+                    // A first word ending in a half consonant from the first row (ಕ ಚ ಟ ತ ಪ) skips
+                    // vowel junctions and is handled by the consonant rules. A half consonant
+                    // outside that row still comes through here.
+                    if (!PratamaVyanjanakshara.Contains(PooorvaAnthimaVyanjana) || !isAnthaVyanjana)
+                    {
+                       // Lopa Sandhi
+                        swaraSandhihudukuvike = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                        // Code 1 is only returned when _ArthaVyatyasa is false on entry, so the
+                        // default of true never reaches this branch.
+                        if (swaraSandhihudukuvike == 1)
+                        {
+                            sandhiAksharaSwara = LopaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            // The trailing vowel sign of the first word is stripped, and the
+                            // second word's vowel sign is added only when it has one. When the
+                            // second vowel is 'ಅ', nothing is added, because the inherent vowel
+                            // remains. TrimEnd and TrimStart remove every repeated occurrence, not
+                            // just one.
+                            if (UttaraPrathamaSwara != 'ಅ')
+                            {
+                                if(sandhiAksharaSwara=='ಅ') {
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                }
+                                else
+                                {
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                }
+                            }
+                            else
+                            {
+                                output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            }
+                            // Forms Display the Sandhisida pada and asks if the user wants to do Artha Vyatyasa or not.
+                            if (clarifyWithUser)
+                            {
+                                // Answering "Yes" in the dialog returns false, which keeps the
+                                // elided form. Any other answer sets the flag to true, and code
+                                // continues below.
+                                _ArthaVyatyasa = ValidateSandisidaPada(output, PoorvaPada);
+                            }
+                            if (!_ArthaVyatyasa)
+                                return output;
+                        }
+
+                        // Ya Kara Agama
+                        swaraSandhihudukuvike = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                        if (swaraSandhihudukuvike == 2)
+                        {
+                            sandhiAksharaSwara = YakarAgamaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            // The helper returns 'ಯ' itself only for a second vowel of 'ಅ'.
+                            // Otherwise it returns the vowel sign, and 'ಯ' is inserted before it.
+                            // For example, ಮನೆ + ಇ gives ಮನೆ + ಯ + ಿ. The first word keeps its own
+                            // ending in both cases.
+                            if (sandhiAksharaSwara == 'ಯ')
+                                output = PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            else
+                                output = PoorvaPada + 'ಯ' + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            return output;
+                        }
+                        // Va Kara Agama
+                        if (swaraSandhihudukuvike == 3)
+                        {
+                            sandhiAksharaSwara = VakarAgamaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            if(sandhiAksharaSwara=='ವ')
+                                output = PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            else
+                                output = PoorvaPada + 'ವ' + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            return output;
+                        }
+                        // Savarna Dheerga Sandhi
+                        if (swaraSandhihudukuvike == 4)
+                        {
+                            sandhiAksharaSwara = SavarnaDheergaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            // A first word ending in 'ಅ' carries no sign to strip. Otherwise its
+                            // sign is trimmed so that the long sign replaces it. For example, ಇ +
+                            // ಈ gives the last consonant followed by ೀ.
+                            if(PoorvaAnthimaSwara!='ಅ')
+                            {
+                                if(sandhiAksharaSwara=='ಅ')
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                else
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            }
+                            else
+                            {
+                                output = PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            }
+                                
+                            return output;
+                        }
+                        // Guna Sandhi
+                        if (swaraSandhihudukuvike == 5)
+                        {
+                            sandhiAksharaSwara = GunaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            if (PoorvaAnthimaSwara != 'ಅ')
+                            {
+                                // For 'ಅ'/'ಆ' + 'ಋ', the map yields 'ೃ', but the joined form
+                                // appends "ರ್" instead of a vowel sign. The trailing sign of the
+                                // first word is also left in place on this path.
+                                if(sandhiAksharaSwara=='ೃ')
+                                {
+                                    output = PoorvaPada + 'ರ' + '್' + UttaraPada.TrimStart(UttaraPrathamaSwara); 
+                                }
+                                else
+                                {
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                }
+                                
+                            }
+                                
+                            else
+                            {
+                                if (sandhiAksharaSwara == 'ೃ') {
+                                    output = PoorvaPada + 'ರ' + '್' + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                }
+                                else
+                                {
+                                    output = PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                }
+                                    
+                            }
+                            return output;
+                        }
+                        // Vriddi Sandhi
+                        if (swaraSandhihudukuvike == 6)
+                        {
+                            sandhiAksharaSwara = VriddiSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            if(PoorvaAnthimaSwara!='ಅ')
+                                output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            else
+                                output = PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                            return output;
+                        }
+                        // Yan Sandhi
+                        if (swaraSandhihudukuvike == 7)
+                        {
+                            // YanSandhi returns a semivowel ('ಯ' or 'ವ') or the raw letter 'ಋ',
+                            // not a vowel sign, so the switch below builds the cluster itself. Any
+                            // other result leaves output empty.
+                            sandhiAksharaSwara = YanSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                            List<string> poorvaAkshara = new List<string>();
+                            // The syllable list is split from the unmodified word before the
+                            // trailing sign is trimmed below.
+                            List<string> poorvaPadaParts=Akshara.SplitPada(PoorvaPada);
+                            char UttaraPrathamaSwara1 = '\0';
+                            List<Akshara> PoorvaAkshara = new List<Akshara>();
+                            foreach (string a in poorvaPadaParts)
+                            {
+                                PoorvaAkshara.Add(new Akshara(a));
+
+                            }
+                            if (PoorvaAnthimaSwara != 'ಅ')
+                                PoorvaPada= PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]);
+                            if(UttaraPrathamaSwara!='ಅ')
+                            {
+                                UttaraPrathamaSwara1=SwaraMap[UttaraPrathamaSwara];
+                            }
+                            switch (sandhiAksharaSwara)
+                            {
+                                case 'ಋ':
+                                    output = PoorvaPada +"್ರ"+ UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                    break;
+                                case 'ಯ':
+                                case 'ವ':
+                                    // This requires at least two syllables in the first word, or
+                                    // indexing Count - 2 throws. When the second-to-last syllable
+                                    // is long, the cluster always takes 'ಾ', whatever the second
+                                    // vowel is.
+                                    if (PoorvaAkshara[PoorvaAkshara.Count - 2].IsDheergaSwara)
+                                    {
+                                        output = PoorvaPada + "್" + sandhiAksharaSwara + "ಾ" + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                    }
+                                    else
+                                    {
+                                        if (UttaraPrathamaSwara != 'ಅ')
+                                        {
+                                            // The second word's vowel sign is appended after the
+                                            // semivowel. For example, ಇ + ಉ gives "್ಯ" + ು. Then
+                                            // the independent vowel is trimmed from the second
+                                            // word.
+                                            output = PoorvaPada + "್" + sandhiAksharaSwara + UttaraPrathamaSwara1 + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                        }
+                                        else
+                                        {
+                                            output = PoorvaPada + "್" + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                        }
+                                    }
+                                    
+                                    break;
+                                default:
+                                    break;
+                            }
+                            
+                            return output;
+                        }
+                        return output;
+                    }
+                }
+            }
+            // Vyanjana Sandhi Check
+            swaraSandhihudukuvike = VyanjanaSandhiHudukuvike(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana,pp);
+            // Aadesha Sandhi
+            if (swaraSandhihudukuvike == 8)
+            {
+                sandhiAksharaSwara = AdeshaSandhi(UttaraPrathamaVyanjana);
+                // Each suffix is two chars, consonant plus virama, so removing 2 and appending 'ಂ'
+                // turns a final ಣ್ or ನ್ into the anusvara before the voiced stop.
+                if(PoorvaPada.EndsWith("ಣ್") || PoorvaPada.EndsWith("ನ್"))
+                {
+                    PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 2)+'ಂ';
+                }
+                // The helper yields the voiced counterpart of the second word's first stop. For
+                // example, ಕ gives ಗ. TrimStart then removes that original stop.
+                output = PoorvaPada  + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaVyanjana);
+                return output;
+            }
+            //JashthvaSandhi
+            else if (swaraSandhihudukuvike == 9)
+            {
+                sandhiAksharaSwara = JashthvaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                // Removing 2 chars drops the final consonant and its virama. Then the voiced
+                // consonant is inserted in its place.
+                if (PoorvaPada.EndsWith("್"))
+                {
+                    PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 2);
+                    // A second word starting with a vowel merges into the voiced consonant as a
+                    // vowel sign. A consonant start keeps the voiced consonant half, with a
+                    // virama.
+                    if(UttaraPrathamaVyanjana=='\0')
+                    {
+                        if(UttaraPrathamaSwara!='ಅ')
+                        {
+                            char swara = SwaraMap[UttaraPrathamaSwara];
+                            output = PoorvaPada + sandhiAksharaSwara + swara + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                        }
+                        else
+                        {
+                            output = PoorvaPada + sandhiAksharaSwara  + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                        }
+                    }
+                    else
+                    {
+                        output = PoorvaPada + sandhiAksharaSwara + '್' + UttaraPada;
+                    }
+                    
+                }
+                else
+                {
+                    output= PoorvaPada + sandhiAksharaSwara + UttaraPada.TrimStart(UttaraPrathamaVyanjana);
+                }
+                return output;
+            }
+            //SchutvaSandhi
+            else if (swaraSandhihudukuvike == 10)
+            {
+                sandhiAksharaSwara = SchutvaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                // The first word must end in a virama here, because the rule lookup required a
+                // half consonant. The palatal replaces the removed consonant and stays half before
+                // the second word.
+                if (PoorvaPada.EndsWith("್"))
+                {
+                    PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 2);
+                    if (UttaraPrathamaSwara != 'ಅ')
+                    {
+                        char swara = SwaraMap[UttaraPrathamaSwara];
+                        output = PoorvaPada + sandhiAksharaSwara + '್' +UttaraPrathamaVyanjana+ UttaraPada.Substring(1);
+                    }
+                    else
+                    {
+                        output = PoorvaPada + sandhiAksharaSwara  + '್' + UttaraPada ;
+                    }
+                }
+                else
+                {
+                    // Without a trailing virama, only one char is removed, so the replacement
+                    // overwrites just the last code unit.
+                    PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 1);
+                    output = PoorvaPada + sandhiAksharaSwara + UttaraPada;
+                }
+                return output;
+            }
+            // AnuNasika Sandhi
+            else if (swaraSandhihudukuvike == 11)
+            {
+                sandhiAksharaSwara = AnuNasikaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                if (PoorvaPada.EndsWith("್"))
+                {
+                    PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 2);
+                    // Both branches join the nasal with a virama to the full second word, since
+                    // TrimStart removes its first consonant and the same consonant is put back.
+                    if (UttaraPrathamaSwara != 'ಅ')
+                    {
+                        char swara = SwaraMap[UttaraPrathamaSwara];
+                        output = PoorvaPada + sandhiAksharaSwara + '್' + UttaraPrathamaVyanjana + UttaraPada.TrimStart(UttaraPrathamaVyanjana);
+                    }
+                    else
+                    {
+                        output = PoorvaPada + sandhiAksharaSwara + '್' + UttaraPada;
+                    }
+                }
+                else
+                {
+                    // A char always has string length 1, so this removes exactly one code unit.
+                    PoorvaPada= PoorvaPada.Substring(0, PoorvaPada.Length - PooorvaAnthimaVyanjana.ToString().Length);
+                    output = PoorvaPada + sandhiAksharaSwara + UttaraPada;
+                }
+                return output;
+
+            }
+
+            return output;
+        }
+        /// <summary>
+        /// Returns false when the user answers "Yes", meaning keep the elided form. Any other
+        /// answer, including closing the dialog, returns true.
+        /// </summary>
+        private bool ValidateSandisidaPada(string sandhisidaPada,string PoorvaPada)
+        {
+            bool ret = true;
+            string selectedOption = null;
+            // form displays the sandhisida pada
+            YesNoForm yesNoForm = new YesNoForm(sandhisidaPada);
+            yesNoForm.ShowDialog();
+            selectedOption = yesNoForm.selectedOption;
+            yesNoForm.Close();
+            if (selectedOption == "Yes")
+                ret = false;
+            return ret;
+        }
+        /// <summary>
+        /// Maps a first-row stop to its voiced counterpart. Any other consonant maps through the
+        /// '\0' entry and yields '\0', which then appends a null char to the output.
+        /// </summary>
+        private char AdeshaSandhi(char uttaraVyanjana)
+        {
+            char output = '\0';
+            char[] AdeshaProneSwaras= { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            {
+                {'ಕ','ಗ'},
+                {'ಚ','ಜ' },
+                {'ಟ','ಡ' },
+                {'ತ','ದ' },
+                {'ಪ','ಬ' },
+                {'\0', '\0' }
+            };
+            if(AdeshaProneSwaras.Contains(uttaraVyanjana))
+            {
+                output = uttaraVyanjana;
+            }
+            return swaraMap[output];
+        }
+        /// <summary>
+        /// Voices the first word's final stop. The second consonant is not consulted.
+        /// </summary>
+        private char JashthvaSandhi(char poorvaVyanjana, char uttaraVyanjana)
+        {
+            char output = '\0';
+            char[] JashthvaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            {
+                {'ಕ','ಗ'},
+                {'ಚ','ಜ' },
+                {'ಟ','ಡ' },
+                {'ತ','ದ' },
+                {'ಪ','ಬ' },
+                {'\0', '\0' }
+            };
+            if (JashthvaProneSwaras.Contains(poorvaVyanjana))
+            {
+                output = poorvaVyanjana;
+            }
+            return swaraMap[output];
+        }
+        /// <summary>
+        /// The palatal result depends on both consonants: 'ತ' takes the palatal that follows it,
+        /// and 'ಸ' becomes 'ಶ'. Any other pair returns '\0'.
+        /// </summary>
+        private char SchutvaSandhi(char poorvaVyanjana, char uttaraVyanjana)
+        {
+            char ret = '\0';
+            char[] schutvahaProneSwaras = { 'ಚ', 'ಛ', 'ಜ','ಝ', 'ಞ'};
+            if (poorvaVyanjana=='ತ' && schutvahaProneSwaras.Contains(uttaraVyanjana))
+            {
+                ret = uttaraVyanjana;
+            }
+            else if((poorvaVyanjana == 'ಸ' && uttaraVyanjana =='ಶ') ||
+                (poorvaVyanjana == 'ಸ' && schutvahaProneSwaras.Contains(uttaraVyanjana))){
+                ret = 'ಶ';
+            }
+            return ret;
+        }
+        /// <summary>
+        /// A nasal results only when the second consonant is 'ಮ'. The nasal is from the same row as
+        /// the first stop; for example, ತ gives ನ.
+        /// </summary>
+        private char AnuNasikaSandhi(char poorvaVyanjana, char uttaraVyanjana)
+        {
+            char output = '\0';
+            char[] anuNasikaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            char[] AnuNasikaSwaras = { 'ಙ', 'ಞ', 'ನ', 'ಣ', 'ಮ' };
+            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            {
+                {'ಕ','ಙ'},
+                {'ಚ','ಞ' },
+                {'ಟ','ಣ' },
+                {'ತ','ನ' },
+                {'ಪ','ಮ' },
+                {'\0', '\0' }
+            };
+            if (anuNasikaProneSwaras.Contains(poorvaVyanjana) && uttaraVyanjana == 'ಮ')
+            {
+                output = poorvaVyanjana;
+            }
+            return swaraMap[output];
+        }
+        /// <summary>
+        /// The order of the tests is significant. For native words, the elision list is checked
+        /// first and only when elision is allowed, then the front vowels give y-insertion and the
+        /// back vowels give v-insertion. For Sanskrit words, same-class lengthening must precede
+        /// the 'ಅ'/'ಆ' rules. Returns 0 for any other origin string.
+        /// </summary>
+        private int SwaraSandhiHudukuvike(char PoorvaSwara, char UttaraSwara)
+        {
+            // Check for Lopa Sandhi
+            char[] lopaprone_first = { 'ಆ', 'ಇ', 'ಈ', 'ಎ', 'ಏ', 'ಐ' };
+            char[] lopaprone_first2 = { 'ಅ', 'ಉ', 'ಊ', 'ಋ', 'ಓ' };
+            if (_PadadaMoola == "Kannada")
+            {
+                // Lopa Sandhi
+                if ((PoorvaSwara == 'ಅ' && UttaraSwara == 'ಆ') ||
+                   (PoorvaSwara == 'ಅ' && UttaraSwara == 'ಇ') ||
+                   (PoorvaSwara == 'ಆ' && UttaraSwara == 'ಈ') ||
+                   (PoorvaSwara == 'ಇ' && UttaraSwara == 'ಈ') ||
+                   (PoorvaSwara == 'ಉ' && UttaraSwara == 'ಇ') ||
+                   (PoorvaSwara == 'ಉ' && UttaraSwara == 'ಊ') ||
+                   (PoorvaSwara == 'ಇ' && UttaraSwara == 'ಒ') ||
+                   (PoorvaSwara == 'ಉ' && UttaraSwara == 'ಅ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಅ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಆ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಒ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಓ') ||
+                    (PoorvaSwara == 'ಉ' && UttaraSwara == 'ಎ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಐ') ||
+                   (PoorvaSwara == 'ಎ' && UttaraSwara == 'ಔ') ||
+                     (PoorvaSwara == 'ಅ' && UttaraSwara == 'ಔ'))
+                {
+                    if (!_ArthaVyatyasa)
+                    {
+                        _sandhiHesaru = "ಲೋಪ ಸಂಧಿ";
+                        return 1;
+                    }
+
+                }
+                // Any first vowel in this set yields code 2, even if it also matched the elision
+                // list above while elision was disallowed.
+                if (lopaprone_first.Contains(PoorvaSwara))
+                {
+                    _sandhiHesaru = "ಯ ಕಾರ ಆಗಮ ಸಂಧಿ";
+                    return 2;
+                }
+                else if (lopaprone_first2.Contains(PoorvaSwara))
+                {
+                    _sandhiHesaru = "ವ ಕಾರ ಆಗಮ ಸಂಧಿ";
+                    return 3;
+                }
+            }
+            else if (_PadadaMoola == "Sanskrit")
+            {
+                //Savarana Dheerga
+                char[] vowels_same_set1 = { 'ಅ', 'ಆ' };
+                char[] vowels_same_set2 = { 'ಇ', 'ಈ' };
+                char[] vowels_same_set3 = { 'ಉ', 'ಊ' };
+                if ((vowels_same_set1.Contains(PoorvaSwara) && vowels_same_set1.Contains(UttaraSwara)) ||
+                    (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set2.Contains(UttaraSwara)) ||
+                    (vowels_same_set3.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara)))
+                {
+                    _sandhiHesaru = "ಸವರ್ಣ ದೀರ್ಘ ಸಂಧಿ";
+                    return 4;
+                }
+                //Guna
+                char[] vowels_guna_1 = { 'ಇ', 'ಈ', 'ಉ', 'ಊ', 'ಋ' };
+                if (vowels_same_set1.Contains(PoorvaSwara) && vowels_guna_1.Contains(UttaraSwara))
+                {
+                    _sandhiHesaru = "ಗುಣ ಸಂಧಿ";
+                    return 5;
+                }
+                //Vriddhi
+                char[] vowels_vriddhi_2 = { 'ಏ', 'ಐ', 'ಓ', 'ಔ', 'ಒ' };
+                if (vowels_same_set1.Contains(PoorvaSwara) && vowels_vriddhi_2.Contains(UttaraSwara))
+                {
+                    _sandhiHesaru = "ವೃದ್ಧಿ ಸಂಧಿ";
+                    return 6;
+                }
+                //Yan
+                char[] vowels_yan_1 = { 'ಇ', 'ಈ', 'ಉ', 'ಊ', 'ಋ' };
+
+                // Besides a front or back vowel before 'ಅ'/'ಆ', 'ಇ'/'ಈ' before 'ಉ'/'ಊ' also counts
+                // as a y-junction.
+                if ((vowels_yan_1.Contains(PoorvaSwara)) && (vowels_same_set1.Contains(UttaraSwara)) ||
+                    (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara)))
+                {
+                    _sandhiHesaru = "ಯಣ್ ಸಂಧಿ";
+                    return 7;
+                }
+            }
+            return 0;
+        }
+        /// <summary>
+        /// Any origin other than "Kannada" is treated as Sanskrit here, unlike the vowel lookup.
+        /// </summary>
+        private int VyanjanaSandhiHudukuvike(char purvantyaVyanjana, char uttaraArambaVyanjana, Pada poorvapada)
+        {
+            char[] AdeshaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            char[] SchutvaProneSwaras = { 'ಶ', 'ಚ', 'ಛ', 'ಜ', 'ಝ','ಞ' };
+            if (_PadadaMoola == "Kannada")
+            {
+                // Aadesha Sandhi
+                if (AdeshaProneSwaras.Contains(uttaraArambaVyanjana))
+                {
+                    _sandhiHesaru = "ಆದೇಶ ಸಂಧಿ";
+                    return 8;
+                }
+            }
+            else
+            {
+                //Schutva Sandhi
+                if ((purvantyaVyanjana == 'ಸ' || purvantyaVyanjana == 'ತ') && poorvapada.ArdhaVyanjana && SchutvaProneSwaras.Contains(uttaraArambaVyanjana))
+                {
+                    _sandhiHesaru = "ಶ್ಚುತ್ವ ಸಂಧಿ";
+                    return 10;
+                }
+                //AnuNasika Sandhi
+                if (AdeshaProneSwaras.Contains(purvantyaVyanjana) && uttaraArambaVyanjana == 'ಮ' && poorvapada.ArdhaVyanjana)
+                {
+                    _sandhiHesaru = "ಅನುನಾಸಿಕ ಸಂಧಿ";
+                    return 11;
+                }
+
+                //Jashthva Sandhi
+                if (AdeshaProneSwaras.Contains(purvantyaVyanjana))
+                {
+                    _sandhiHesaru = "ಜಶ್ತ್ವ ಸಂಧಿ";
+                    return 9;
+                }
+               
+            }
+            return 0;
+        }
+        /// <summary>
+        /// Returns the second vowel's sign, so the elided form keeps only the second vowel. For
+        /// example, ಅ + ಆ yields ಾ.
+        /// </summary>
+        private char LopaSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char hrasvaSwaraaffields = '\0';
+            hrasvaSwaraaffields = UttaraSwara;
+
+            return SwaraMap[hrasvaSwaraaffields];
+
+        }
+        /// <summary>
+        /// Returns 'ಯ' for a second vowel of 'ಅ' (no sign to add), otherwise the second vowel's
+        /// sign. The caller tells the two apart by comparing with 'ಯ'.
+        /// </summary>
+        private char YakarAgamaSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char ret = 'ಯ';
+            if (UttaraSwara != 'ಅ')
+                ret = SwaraMap[UttaraSwara];
+            return ret;
+        }
+        private char VakarAgamaSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char ret = 'ವ';
+            if (UttaraSwara != 'ಅ')
+                ret = SwaraMap[UttaraSwara];
+            return ret;
+        }
+        /// <summary>
+        /// Returns the long sign of the shared vowel class. Pairs outside the three classes map to
+        /// '\0'.
+        /// </summary>
+        private char SavarnaDheergaSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char output = '\0';
+            char[] vowels_same_set1 = { 'ಅ', 'ಆ' };
+            char[] vowels_same_set2 = { 'ಇ', 'ಈ' };
+            char[] vowels_same_set3 = { 'ಉ', 'ಊ' };
+            if (vowels_same_set1.Contains(PoorvaSwara) && vowels_same_set1.Contains(UttaraSwara))
+            {
+                output = 'ಆ';
+            }
+            else if (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set2.Contains(UttaraSwara))
+            {
+                output = 'ಈ';
+            }
+            else if (vowels_same_set3.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara))
+            {
+                output = 'ಊ';
+            }
+            return SwaraMap[output];
+        }
+        /// <summary>
+        /// 'ಅ'/'ಆ' with 'ಇ'/'ಈ' gives ೇ, with 'ಉ'/'ಊ' gives ೋ, and with 'ಋ' gives ೃ. Any other pair
+        /// gives '\0'.
+        /// </summary>
+        private char GunaSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char ret = '\0';
+            char[] vowels_same_set1 = { 'ಅ', 'ಆ' };
+            char[] vowels_same_set2 = { 'ಇ', 'ಈ' };
+            char[] vowels_same_set3 = { 'ಉ', 'ಊ' };
+            //Guna Sandhi
+            if (vowels_same_set1.Contains(PoorvaSwara) && vowels_same_set2.Contains(UttaraSwara))
+            {
+                ret = 'ಏ';
+            }
+            else if (vowels_same_set1.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara))
+            {
+                ret = 'ಓ';
+            }
+            else if (vowels_same_set1.Contains(PoorvaSwara) && UttaraSwara == 'ಋ')
+            {
+                ret = 'ಋ';
+            }
+            return SwaraMap[ret];
+
+
+        }
+        /// <summary>
+        /// 'ಒ' passes the lookup's vowel list but matches neither condition here, so it yields
+        /// '\0'.
+        /// </summary>
+        private char VriddiSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char ret = '\0';
+            if ((PoorvaSwara == 'ಅ' && UttaraSwara == 'ಏ') ||
+               (PoorvaSwara == 'ಆ' && UttaraSwara == 'ಏ') ||
+               (PoorvaSwara == 'ಅ' && UttaraSwara == 'ಐ') ||
+               (PoorvaSwara == 'ಆ' && UttaraSwara == 'ಐ'))
+            {
+                ret = 'ಐ'; //Vriddhi
+            }
+            else if ((PoorvaSwara == 'ಅ' && UttaraSwara == 'ಓ') ||
+               (PoorvaSwara == 'ಆ' && UttaraSwara == 'ಓ') ||
+               (PoorvaSwara == 'ಅ' && UttaraSwara == 'ಔ') ||
+               (PoorvaSwara == 'ಆ' && UttaraSwara == 'ಔ'))
+            {
+                ret = 'ಔ'; //Vriddhi
+            }
+            return SwaraMap[ret];
+        }
+        /// <summary>
+        /// Unlike the other vowel helpers, this returns a letter and not a mapped sign.
+        /// </summary>
+        private char YanSandhi(char PoorvaSwara, char UttaraSwara)
+        {
+            char output = '\0';
+            char[] Posets1 = { 'ಅ', 'ಆ' };
+            char[] Posets2 = { 'ಇ', 'ಈ' };
+            char[] Posets3 = { 'ಉ', 'ಊ' };
+
+            if (Posets2.Contains(PoorvaSwara) && Posets1.Contains(UttaraSwara) ||
+                (Posets2.Contains(PoorvaSwara) && Posets3.Contains(UttaraSwara)))
+            {
+                output = 'ಯ';
+            }
+            else if (Posets3.Contains(PoorvaSwara) && Posets1.Contains(UttaraSwara))
+            {
+                output = 'ವ';
+            }
+            else if (PoorvaSwara == 'ಋ' && Posets1.Contains(UttaraSwara))
+            {
+                output = 'ಋ';
+            }
+            return output;
+        }
+
+
+    }
+   
+}
