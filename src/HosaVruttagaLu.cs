@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+using ಛಂಧಸ್ಸು;
+
+namespace ವ್ಯಾಕರಣ.FormsControls
+{
+    public partial class HosaVruttagaLu : Form
+    {
+        public HosaVruttagaLu()
+        {
+            InitializeComponent();
+            numAksharaCount_ValueChanged(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The number of syllables, 1 to 26.
+        /// </summary>
+        public decimal aksharaCount
+        {
+            get { return numAksharaCount.Value; }
+        }
+
+        /// <summary>
+        /// The chandas of that many syllables, shown beside the count.
+        /// </summary>
+        public string chandassu
+        {
+            get { return lblChandassu.Text; }
+        }
+
+        /// <summary>
+        /// The pattern's serial number, 1 to 2^aksharaCount.
+        /// </summary>
+        public decimal kramaSankye
+        {
+            get { return numKramaSankye.Value; }
+        }
+
+        private void numAksharaCount_ValueChanged(object sender, EventArgs e)
+        {
+            lblChandassu.Text = AksharaGana.ChandassuHesarugalu[(int)numAksharaCount.Value - 1];
+            numKramaSankye.Maximum = (decimal)Math.Pow(2, (double)numAksharaCount.Value);
+        }
+    }
+}
