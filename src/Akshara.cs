@@ -107,7 +107,7 @@ namespace ವ್ಯಾಕರಣ
             }
         }
 
-        private List<char> Dheergaswara = new List<char>() { 'ಆ', 'ಈ', 'ಊ', 'ಏ', 'ಐ', 'ಓ', 'ಔ' };
+        private List<char> Dheergaswara = new List<char>() { 'ಆ', 'ಈ', 'ಊ', 'ೠ', 'ಏ', 'ಐ', 'ಓ', 'ಔ' };
         Dictionary<char, char> ExtendedSwaraMap = new Dictionary<char, char>()
         {
             { 'ಅ', 'ಅ' },
@@ -325,9 +325,10 @@ namespace ವ್ಯಾಕರಣ
             {
                 char pret = '\0';
 
-                // After a virama, the next character is appended to the conjunct. Spaces are
-                // appended too and leave the flag set, so the wait goes on to the next letter.
-                if (StatusOttakshara == true)
+                // After a virama, the next character other than a danda is appended to the
+                // conjunct. Spaces are appended too and leave the flag set, so the wait goes on to
+                // the next letter.
+                if (StatusOttakshara == true && currentChar != '।')
                 {
                     _ottakshara += currentChar.ToString();
                     if (currentChar != ' ')
@@ -403,8 +404,9 @@ namespace ವ್ಯಾಕರಣ
 
         /// <summary>
         /// Splits a line into syllable strings. A new syllable starts at an independent vowel or a
-        /// consonant not preceded by a virama. Anusvara or visarga closes a syllable. A space is
-        /// kept at the end of the syllable before it, and a leading space marks a word start.
+        /// consonant not preceded by a virama, and the next letter, a space or the line's end closes
+        /// it. A space is kept at the end of the syllable before it, and a leading space marks a
+        /// word start.
         /// </summary>
         public static List<string> SplitPada(string Pada)
         {
@@ -414,7 +416,7 @@ namespace ವ್ಯಾಕರಣ
             char prevChar = '\0';
             foreach (char currentChar in Pada)
             {
-                if ((currentChar >= 'ಅ' && currentChar <= 'ಔ'))//swaralu
+                if ((currentChar >= 'ಅ' && currentChar <= 'ಔ') || currentChar == 'ೠ')//swaralu
                 {
                     if (res != "" && res != " ")
                     {
@@ -424,14 +426,14 @@ namespace ವ್ಯಾಕರಣ
                         res = "";
                     }
 
-                    res += currentChar.ToString();
+                    if (prevChar == ' ')
+                        res = " " + currentChar.ToString();
+                    else
+                        res += currentChar.ToString();
                 }
                 else if (currentChar == 'ಂ' || currentChar == 'ಃ')//yogavaha
                 {
                     res += currentChar.ToString();
-                    Akshara.Add(res);
-                    res = "";
-
                 }
                 else if (currentChar >= 'ಕ' && currentChar <= 'ಹ' || currentChar == 'ೞ')
                 {
