@@ -126,16 +126,17 @@ namespace ಛಂಧಸ್ಸು
             bool currentKalithaAkshara;
 
             // For the closing rhyme, the vowel length of the syllable before the last must agree
-            // across lines.
-            bool HindinaDirgaSwara = Padya[0][Padya[0].Count - 2].IsDheergaSwara;
+            // across lines. A conjunct on the last syllable makes it long, as in the loop below.
+            bool HindinaDirgaSwara = Padya[0][Padya[0].Count - 2].IsDheergaSwara || Padya[0][Padya[0].Count - 1].HasOttakshara;
             bool EeginaAksharaDheergaSwara;
 
             bool EegindaDirgaSwara = Padya[0][0].IsDheergaSwara;
             string strAdyaksharadaKoneyaOttakshara = "";
 
             // A conjunct on the second syllable makes the first syllable long by position. The
-            // reference length therefore counts as long.
-            if (Padya[0][1].HasOttakshara)
+            // reference length therefore counts as long, unless it is a loose doubling, as in the
+            // loop below.
+            if (Padya[0][1].HasOttakshara && !Padya[0][1].IsShitiladvitwa)
                 EegindaDirgaSwara = true;
             bool EeginaAksharaAnnuswara, currentExtraOttakshara;
 
@@ -166,6 +167,7 @@ namespace ಛಂಧಸ್ಸು
                 EeginaAksharaDheergaSwara = EeginaFirstAkshara.IsDheergaSwara;
                 EeginaAksharaAnnuswara = EeginaFirstAkshara.IsAnuswara;
                 EeginaAksharaVisarga = EeginaFirstAkshara.IsVisarga;
+                strAdyaksharadaKoneyaOttakshara = "";
                 if (EeginaFirstAkshara.HasOttakshara)
                 {
                     // Keeps the final consonant of a conjunct in the first syllable. Such a
@@ -184,7 +186,7 @@ namespace ಛಂಧಸ್ಸು
                 // When a match came only through the first syllable's conjunct, that consonant
                 // becomes the rhyme and the length check uses the reference length. The stored
                 // consonant is cleared so the next line does not reuse it.
-                if (AdiPrasa_YogyateStatus == true && strEeginaAdiPrasa != AdiPrasa && strAdyaksharadaKoneyaOttakshara != "")
+                if (AdiPrasa_YogyateStatus == true && strEeginaAdiPrasa != AdiPrasa && strAdyaksharadaKoneyaOttakshara == AdiPrasa)
                 {
                     EeginaAksharaDheergaSwara = EegindaDirgaSwara;
                     strEeginaAdiPrasa = strAdyaksharadaKoneyaOttakshara;
@@ -300,7 +302,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private string GetPrasa(Akshara akshra)
         {
-            string fulPrasa = akshra.VarnaMaale.ToString();
+            string fulPrasa = akshra.VarnaMaale.ToString() + akshra.Ottakshara;
             if (akshra.IsAnuswara || akshra.IsVisarga)
                 fulPrasa = fulPrasa.Replace(akshra.Yogavahaka.ToString(), "");
             return fulPrasa;
