@@ -312,12 +312,13 @@ namespace ಛಂಧಸ್ಸು
                     else
                     {
                         MundinaAkshara = null;
-                        // MundinaSaalinaAkshara is not cleared on the last paada, so it keeps the
-                        // first syllable of the previous paada's successor. Lookup by index 0
-                        // assumes every paada has at least one syllable.
+                        // The last paada has no next paada, so MundinaSaalinaAkshara is cleared.
+                        // Lookup by index 0 assumes every paada has at least one syllable.
                         if (paadanumber < Padya.Count - 1)
 
                             MundinaSaalinaAkshara = Padya[paadanumber + 1][0];
+                        else
+                            MundinaSaalinaAkshara = null;
 
                     }
 
@@ -422,7 +423,7 @@ namespace ಛಂಧಸ್ಸು
 
         private void ShitilaDvitwa(ref Akshara EeginaAkshara, ref Akshara MundinaAkshara, Akshara MundinaSaalinaAkshara)
         {
-            if (EeginaAkshara.HasPreceedingSpace && !EeginaAkshara.Lagvaadi)
+            if (EeginaAkshara.HasPreceedingSpace && EeginaAkshara.Lagvaadi)
             {
                 _Lagvaadi = true;
             }
@@ -464,7 +465,7 @@ namespace ಛಂಧಸ್ಸು
             }
 
             // A word boundary ends the run. _Lagvaadi comes back to true at the next syllable that
-            // has a preceding space and is not already marked.
+            // has a preceding space and is short, which Akshara marks Lagvaadi.
             if (EeginaAkshara.HasSucceedingSpace)
                 _Lagvaadi = false;
 
@@ -495,7 +496,7 @@ namespace ಛಂಧಸ್ಸು
                         EeginaAkshara.LaguVikalpa = true;
                     }
                 }
-                else
+                else if (!EeginaAkshara.HasSucceedingSpace)
                 {
                     if (_chkShitilaDwitva == false)
                         matre = "_";
