@@ -207,35 +207,35 @@ namespace ಛಂಧಸ್ಸು
                                    { "", "ಆರಂಭ/ಸರ್ವಲಘು/1", "", "", "" }
                                  };
 
-        int[,] ಉದ್ಗೀತಿ = new int[,]{
+        int[,] ಉದ್ಗೀತಿ_4 = new int[,]{
                         {4,4,4,0,0},
                         {4,4,1,4,2},
                         {4,4,4,0,0},
                         {4,4,4,4,2}
                     };
 
-        string[,] ನಿಯಮ_ಉದ್ಗೀತಿ = { { "^ಜಗಣ", "", "^ಜಗಣ", "", "" },
+        string[,] ನಿಯಮ_ಉದ್ಗೀತಿ_4 = { { "^ಜಗಣ", "", "^ಜಗಣ", "", "" },
                                  { "", "^ಜಗಣ", "ಲಘು", "^ಜಗಣ", "ಗುರು" },
                                  { "^ಜಗಣ", "", "^ಜಗಣ", "", "" },
                                  { "", "^ಜಗಣ", "ಜಗಣ/ಸರ್ವಲಘು", "^ಜಗಣ", "ಗುರು" }
                                };
 
-        string[,] ಯತಿನಿಯಮ_ಉದ್ಗೀತಿ = { { "", "", "", "", "" },
+        string[,] ಯತಿನಿಯಮ_ಉದ್ಗೀತಿ_4 = { { "", "", "", "", "" },
                                    { "", "ಆರಂಭ/ಸರ್ವಲಘು/1", "", "", "" },
                                    { "", "", "", "", "" },
                                    { "", "", "ಆರಂಭ/ಸರ್ವಲಘು/2", "ಆರಂಭ/ಸರ್ವಲಘು/1", "" }
                                  };
 
-        int[,] ಉದ್ಗೀತಿ_4 = new int[,]{
+        int[,] ಉದ್ಗೀತಿ = new int[,]{
             {4,4,4,4,4,1,4,2},
             {4,4,4,4,4,4,4,2}
         };
 
-        string[,] ನಿಯಮ_ಉದ್ಗೀತಿ_4 = {
+        string[,] ನಿಯಮ_ಉದ್ಗೀತಿ = {
                         { "^ಜಗಣ","","^ಜಗಣ","","^ಜಗಣ","ಲಘು","^ಜಗಣ","ಗುರು" },
                         { "^ಜಗಣ","","^ಜಗಣ","","^ಜಗಣ","ಜಗಣ/ಸರ್ವಲಘು","^ಜಗಣ","ಗುರು" }  };
 
-        string[,] ಯತಿನಿಯಮ_ಉದ್ಗೀತಿ_4 = {
+        string[,] ಯತಿನಿಯಮ_ಉದ್ಗೀತಿ = {
                         { "", "", "", "", "ಆರಂಭ/ಸರ್ವಲಘು/1", "", "","" },
                         { "", "", "", "", "", "ಆರಂಭ/ಸರ್ವಲಘು/2", "ಆರಂಭ/ಸರ್ವಲಘು/1","" }  };
 
@@ -1293,15 +1293,18 @@ namespace ಛಂಧಸ್ಸು
         /// <summary>
         /// Checks the poem two lines at a time through ValidatePaddathiKadavaka. The first pair's
         /// result sets the form every later pair must repeat. A null or empty result, or a
-        /// different form, ends the loop and returns null.
+        /// different form, ends the loop and returns null. GanaSamuha holds the pair's two lines
+        /// while it is checked, so that the validators read the same lines as PaadaYugma.
         /// </summary>
         private string ValidateKadavaka(List<List<Akshara>> Padya)
         {
             string strMatraGanaMadhari = null;
             string strPaddathiVidha = null;
+            List<string> PadyaGanaSamuha = GanaSamuha;
             for (int i = 0; i < Padya.Count; i += 2)
             {
                 var PaadaYugma = Padya.GetRange(i, 2);
+                GanaSamuha = PadyaGanaSamuha.GetRange(i, 2);
                 strMatraGanaMadhari = ValidatePaddathiKadavaka(PaadaYugma);
                 if (i == 0)
                     strPaddathiVidha = strMatraGanaMadhari;
@@ -1316,6 +1319,7 @@ namespace ಛಂಧಸ್ಸು
                     break;
                 }
             }
+            GanaSamuha = PadyaGanaSamuha;
             return strMatraGanaMadhari;
         }
 
@@ -1732,6 +1736,12 @@ namespace ಛಂಧಸ್ಸು
                                 break;
                             }
                         }
+                        else
+                        {
+                            // A guru over the foot's end rejects the line, as in the siblings.
+                            Validity = false;
+                            break;
+                        }
                         if (!ValidateYatiNiyama(kadavaTypeGanaNiyama, PaadaMatregaluLength, Paada))
                         {
                             Validity = false;
@@ -1765,14 +1775,14 @@ namespace ಛಂಧಸ್ಸು
         }
 
         /// <summary>
-        /// Only ಪದ್ಧತಿ/ಪದ್ಧಳಿ has a rhyme rule here: every consecutive pair of lines must pass the
-        /// end-rhyme test. Any other name returns false, and so does a Padya with no lines.
-        /// GetRange(i, 2) needs an even line count.
+        /// The kadavaka kinds (ಪದ್ಧತಿ/ಪದ್ಧಳಿ, ಪಾದಕುಲಕ, ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ) have a rhyme rule here:
+        /// every consecutive pair of lines must pass the end-rhyme test. Any other name returns
+        /// false, and so does a Padya with no lines. GetRange(i, 2) needs an even line count.
         /// </summary>
         private bool ValidatePrasa(string GanadaVidha, List<List<Akshara>> Padya)
         {
             bool flag = false;
-            if (GanadaVidha == "ಪದ್ಧತಿ/ಪದ್ಧಳಿ")
+            if (GanadaVidha == "ಪದ್ಧತಿ/ಪದ್ಧಳಿ" || GanadaVidha == "ಪಾದಕುಲಕ" || GanadaVidha == "ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ")
             {
                 for (int i = 0; i < Padya.Count; i += 2)
                 {
@@ -1994,13 +2004,15 @@ namespace ಛಂಧಸ್ಸು
         }
 
         /// <summary>
-        /// Size-only check, using row n for line n. Swaroopa needs at least as many rows as
-        /// GanaSamuha has lines. PaadaMatreSwarropa is reused for each row and overwritten in full
-        /// each time.
+        /// Size-only check, using row n for line n. A table whose row count differs from
+        /// GanaSamuha's line count never matches. PaadaMatreSwarropa is reused for each row and
+        /// overwritten in full each time.
         /// </summary>
         private bool ValidateMatraGana(int[,] Swaroopa)
         {
             bool Flag = true;
+            if (GanaSamuha.Count != Swaroopa.GetLength(0))
+                return false;
             int RowNdx = 0;
             int ColNdx = Swaroopa.GetLength(1);
             int[] PaadaMatreSwarropa = new int[ColNdx];
