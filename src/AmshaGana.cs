@@ -344,7 +344,6 @@ namespace ಛಂಧಸ್ಸು
             int matrecount = 0;
             char mchar;
             bool IsStartChar = true;
-            int Ardhavyanjana = 0;
 
             foreach (var paada in Padya)
             {
@@ -377,11 +376,8 @@ namespace ಛಂಧಸ್ಸು
                         matrecount++;
                     }
 
-                    if (ak.IsArdhaVyanjana) Ardhavyanjana++;
-
-                    // Each half-consonant seen raises the target by one. For example, a three-mark
-                    // group that has met one half-consonant closes at a count of 4.
-                    if (matrecount == PaadaMatreCountNeeded + Ardhavyanjana)
+                    // A half-consonant adds no mark, so it does not change the count.
+                    if (matrecount == PaadaMatreCountNeeded)
                     {
                         // When the next akshara is a half-consonant, the end flag goes on it
                         // instead of on the current one, so the half-consonant stays inside the
@@ -396,7 +392,6 @@ namespace ಛಂಧಸ್ಸು
                         }
                         PaadaMatreCount0++;
                         matrecount = 0;
-                        Ardhavyanjana = 0;
                         IsStartChar = true;
 
                         // Past the last column the previous group name is kept, so the same size
@@ -450,8 +445,8 @@ namespace ಛಂಧಸ್ಸು
             }
 
 
-            // A null cell with marks still left falls to default, keeps IsValid true and stops the
-            // check, so the trailing marks go unchecked.
+            // A null or empty cell with marks still left falls to default, which fails the line,
+            // as marks left after the last column do.
             switch (AmshaGanaRoopa[RowNdx, position])
             {
                 case "ಬ್ರಹ್ಮ":
@@ -646,6 +641,7 @@ namespace ಛಂಧಸ್ಸು
                     }
 
                 default:
+                    IsValid = false;
                     break;
             }
 
