@@ -17,10 +17,10 @@ namespace ವ್ಯಾಕರಣ
         private string _sandhiHesaru;
         private string _PadadaMoola = "Sanskrit";
         /// <summary>
-        /// Defaults to true, which disables the native-word elision (lopa) check unless a caller or
-        /// the user turns it off.
+        /// Defaults to false, so a native-word elision (lopa) is tried first and the user confirms
+        /// it. A caller turns the check off with ArthaVyatyasa or Sandhisu's last argument.
         /// </summary>
-        private bool _ArthaVyatyasa = true;
+        private bool _ArthaVyatyasa = false;
         private enum MatreKaala
         {
             OnduMatre=1,
@@ -114,10 +114,11 @@ namespace ವ್ಯಾಕರಣ
         /// consonant checks only when the second word does not start with a vowel, or when the
         /// first word ends in a bare first-row stop.
         /// </summary>
-        public string Sandhisu(string PoorvaPada, string UttaraPada,string padadaMoola,bool clarifyWithUser, bool Arthavyatyasa1=true)
+        public string Sandhisu(string PoorvaPada, string UttaraPada,string padadaMoola,bool clarifyWithUser, bool? Arthavyatyasa1=null)
         {
             string output = "";
-            _ArthaVyatyasa = Arthavyatyasa1;
+            if (Arthavyatyasa1 != null)
+                _ArthaVyatyasa = Arthavyatyasa1.Value;
             Pada up = new Pada(UttaraPada);
             Pada pp = new Pada(PoorvaPada);
             bool isAnthaVyanjana= pp.ArdhaVyanjana;
@@ -159,8 +160,7 @@ namespace ವ್ಯಾಕರಣ
                     {
                        // Lopa Sandhi
                         swaraSandhihudukuvike = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
-                        // Code 1 is only returned when _ArthaVyatyasa is false on entry, so the
-                        // default of true never reaches this branch.
+                        // Code 1 is only returned when _ArthaVyatyasa is false on entry.
                         if (swaraSandhihudukuvike == 1)
                         {
                             sandhiAksharaSwara = LopaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
@@ -248,11 +248,11 @@ namespace ವ್ಯಾಕರಣ
                             if (PoorvaAnthimaSwara != 'ಅ')
                             {
                                 // For 'ಅ'/'ಆ' + 'ಋ', the map yields 'ೃ', but the joined form
-                                // appends "ರ್" instead of a vowel sign. The trailing sign of the
-                                // first word is also left in place on this path.
+                                // appends "ರ್" instead of a vowel sign, after the first word's
+                                // trailing sign is trimmed.
                                 if(sandhiAksharaSwara=='ೃ')
                                 {
-                                    output = PoorvaPada + 'ರ' + '್' + UttaraPada.TrimStart(UttaraPrathamaSwara); 
+                                    output = PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]) + 'ರ' + '್' + UttaraPada.TrimStart(UttaraPrathamaSwara); 
                                 }
                                 else
                                 {
@@ -312,14 +312,13 @@ namespace ವ್ಯಾಕರಣ
                             {
                                 case 'ಋ':
                                     output = PoorvaPada +"್ರ"+ UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                    if (UttaraPrathamaSwara != 'ಅ')
+                                        output = PoorvaPada + "್ರ" + UttaraPrathamaSwara1 + UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     break;
                                 case 'ಯ':
                                 case 'ವ':
-                                    // This requires at least two syllables in the first word, or
-                                    // indexing Count - 2 throws. When the second-to-last syllable
-                                    // is long, the cluster always takes 'ಾ', whatever the second
-                                    // vowel is.
-                                    if (PoorvaAkshara[PoorvaAkshara.Count - 2].IsDheergaSwara)
+                                    // When the second word starts with 'ಆ', the cluster takes 'ಾ'.
+                                    if (UttaraPrathamaSwara == 'ಆ')
                                     {
                                         output = PoorvaPada + "್" + sandhiAksharaSwara + "ಾ" + UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     }
@@ -527,7 +526,7 @@ namespace ವ್ಯಾಕರಣ
         }
         /// <summary>
         /// The palatal result depends on both consonants: 'ತ' takes the palatal that follows it,
-        /// and 'ಸ' becomes 'ಶ'. Any other pair returns '\0'.
+        /// or 'ಚ' before 'ಶ', and 'ಸ' becomes 'ಶ'. Any other pair returns '\0'.
         /// </summary>
         private char SchutvaSandhi(char poorvaVyanjana, char uttaraVyanjana)
         {
@@ -536,6 +535,10 @@ namespace ವ್ಯಾಕರಣ
             if (poorvaVyanjana=='ತ' && schutvahaProneSwaras.Contains(uttaraVyanjana))
             {
                 ret = uttaraVyanjana;
+            }
+            else if (poorvaVyanjana == 'ತ' && uttaraVyanjana == 'ಶ')
+            {
+                ret = 'ಚ';
             }
             else if((poorvaVyanjana == 'ಸ' && uttaraVyanjana =='ಶ') ||
                 (poorvaVyanjana == 'ಸ' && schutvahaProneSwaras.Contains(uttaraVyanjana))){
@@ -639,7 +642,7 @@ namespace ವ್ಯಾಕರಣ
                     return 5;
                 }
                 //Vriddhi
-                char[] vowels_vriddhi_2 = { 'ಏ', 'ಐ', 'ಓ', 'ಔ', 'ಒ' };
+                char[] vowels_vriddhi_2 = { 'ಏ', 'ಐ', 'ಓ', 'ಔ' };
                 if (vowels_same_set1.Contains(PoorvaSwara) && vowels_vriddhi_2.Contains(UttaraSwara))
                 {
                     _sandhiHesaru = "ವೃದ್ಧಿ ಸಂಧಿ";
@@ -691,7 +694,7 @@ namespace ವ್ಯಾಕರಣ
                 }
 
                 //Jashthva Sandhi
-                if (AdeshaProneSwaras.Contains(purvantyaVyanjana))
+                if (AdeshaProneSwaras.Contains(purvantyaVyanjana) && poorvapada.ArdhaVyanjana)
                 {
                     _sandhiHesaru = "ಜಶ್ತ್ವ ಸಂಧಿ";
                     return 9;
@@ -782,8 +785,7 @@ namespace ವ್ಯಾಕರಣ
 
         }
         /// <summary>
-        /// 'ಒ' passes the lookup's vowel list but matches neither condition here, so it yields
-        /// '\0'.
+        /// 'ಅ'/'ಆ' with 'ಏ'/'ಐ' gives ೈ, and with 'ಓ'/'ಔ' gives ೌ.
         /// </summary>
         private char VriddiSandhi(char PoorvaSwara, char UttaraSwara)
         {
