@@ -374,7 +374,7 @@ namespace ವ್ಯಾಕರಣ
             {
                 // Vriddhi reversal for ಐ (U+0C90) and ಔ (U+0C94). It needs at least one more
                 // akshara after nextAkshara.
-                if (nextAkshara.MoolaSwara == 0xC90 || nextAkshara.MoolaSwara == 0xC94)
+                if ((nextAkshara.MoolaSwara == 0xC90 || nextAkshara.MoolaSwara == 0xC94) && prayatna.Count > 1)
                 {
                     if (nextAkshara.MoolaSwara == 0xC90 && prayatna.Count > 1 )
                     {
@@ -717,7 +717,7 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (currAkshara.MoolaSwara == 0xC8F || currAkshara.MoolaSwara == 0xC93)
                 {
-                    if (nextAkshara.VarnaMaale != 0xCAF || nextAkshara.VarnaMaale != 0xCB5)
+                    if (nextAkshara.VarnaMaale != 0xCAF && nextAkshara.VarnaMaale != 0xCB5)
                     {
                         if (currAkshara.MoolaSwara == 0xC8F)
                         {
@@ -739,7 +739,7 @@ namespace ವ್ಯಾಕರಣ
                         {
                             biditadada = moolaPadada.Substring(0, moolaPadada.Length - 1);
 
-                            if ((Pratyaya.Length - found_Suchipata.Length) == 1)
+                            if (Pratyaya.Length == 1)
                             {
                                 Ottudada_Pada = "ಊ" + Pratyaya;
                             }
