@@ -445,11 +445,11 @@ namespace ವ್ಯಾಕರಣ
                     {
                         continue;
                     }
-                    // The outer test lets only a final 'ಅ' through. The inner test is never true
-                    // once the outer one holds, so this entry is always skipped.
-                    if (VibhaktiHosagannadaExt[VibhaktiIdx] == "ಅ" && AnthimaSwara != 'ಅ')
+                    // The "ಅ" entry applies only to a word ending in one of these syllables, and
+                    // never over an earlier match.
+                    if (VibhaktiHosagannadaExt[VibhaktiIdx] == "ಅ")
                     {
-                        if(AnthimaSwara == 'ಅ' && (new string[] { "ನ", "ಯ", "ರ", "ಳ", "ದ" }).Contains(LastAkshara.Samyuktakshara))
+                        if(!_HasPratyaya && AnthimaSwara == 'ಅ' && (new string[] { "ನ", "ಯ", "ರ", "ಳ", "ದ" }).Contains(LastAkshara.Samyuktakshara))
                         {
                             // F.E. : "ಆಕಳ"
                         }
@@ -486,9 +486,9 @@ namespace ವ್ಯಾಕರಣ
                         {
                             continue;
                         }
-                        if (VibhaktiHalegannadaExt[VibhaktiIdx] == "ಅ" && AnthimaSwara != 'ಅ')
+                        if (VibhaktiHalegannadaExt[VibhaktiIdx] == "ಅ")
                         {
-                            if (AnthimaSwara == 'ಅ' && (new string[] { "ನ", "ಯ", "ರ", "ಳ", "ಱ", "ೞ", "ದ" }).Contains(LastAkshara.Samyuktakshara))
+                            if (!_HasPratyaya && AnthimaSwara == 'ಅ' && (new string[] { "ನ", "ಯ", "ರ", "ಳ", "ಱ", "ೞ", "ದ" }).Contains(LastAkshara.Samyuktakshara))
                             {
                                 // F.E. : "ಆಕಳ"
                             }
