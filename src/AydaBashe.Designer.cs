@@ -41,7 +41,7 @@ namespace ವ್ಯಾಕರಣ.FormsControls
             this.lblBhashe.Name = "lblBhashe";
             this.lblBhashe.Size = new System.Drawing.Size(386, 13);
             this.lblBhashe.TabIndex = 0;
-            this.lblBhashe.Text = "ಪದಗಳ ಮೂಲವನ್ನು ಗುರುತಿಸಲು ಕೆಳಕಂಡ ಆಯ್ಕೆಯಲ್ಲೂಂದನ್ನು ಆಯ್ಕೆ ಮಾಡಿ";
+            this.lblBhashe.Text = "ಪದಗಳ ಮೂಲವನ್ನು ಗುರುತಿಸಲು ಕೆಳಕಂಡ ಆಯ್ಕೆಯಲ್ಲೊಂದನ್ನು ಆಯ್ಕೆ ಮಾಡಿ";
             // 
             // btnKannada
             // 

@@ -31,7 +31,7 @@ namespace ವ್ಯಾಕರಣ.FormsControls
             this.lblOptions.Name = "lblOptions";
             this.lblOptions.Size = new System.Drawing.Size(413, 13);
             this.lblOptions.TabIndex = 0;
-            this.lblOptions.Text = "ಅಕ್ಷರ ಲೋಪವಾದಗ ಸಂಧಿಸಿದ ಪದ: \\\"{sandhisidaPada}\\\" \\n ಅರ್ಥವು ಸರಿಯಿದೆಯೆ?.";
+            this.lblOptions.Text = "ಅಕ್ಷರ ಲೋಪವಾದಾಗ ಸಂಧಿಸಿದ ಪದ: \\\"{sandhisidaPada}\\\" \\n ಅರ್ಥವು ಸರಿಯಿದೆಯೆ?.";
             // 
             // btnYes
             // 

@@ -15,7 +15,7 @@ namespace ವ್ಯಾಕರಣ.FormsControls
             sandhisidaPada = result;
             // Runs after the setter so the label shows the passed word, replacing the designer
             // text. A null result shows as empty quotes.
-            lblOptions.Text = $"ಅಕ್ಷರ ಲೋಪವಾದಗ ಸಂಧಿಸಿದ ಪದ: \"{_sandhisidaPada}\" \n ಅರ್ಥವು ಸರಿಯಿದೆಯೆ?.";
+            lblOptions.Text = $"ಅಕ್ಷರ ಲೋಪವಾದಾಗ ಸಂಧಿಸಿದ ಪದ: \"{_sandhisidaPada}\" \n ಅರ್ಥವು ಸರಿಯಿದೆಯೆ?.";
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
