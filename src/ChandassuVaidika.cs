@@ -197,12 +197,6 @@ namespace ಛಂಧಸ್ಸು
                     else
                     {
                         MundinaAkshara = null;
-                        // The lookup result is discarded, but indexing [0] still throws if the
-                        // next paada is empty.
-                        if (paadanumber < Padya.Count - 1)
-
-                            _ = Padya[paadanumber + 1][0];
-
                     }
 
                     EeginaAkshara = Paada[cnt];

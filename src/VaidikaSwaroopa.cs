@@ -58,7 +58,7 @@ namespace ವ್ಯಾಕರಣ
         string[,] ನಿಯಮ_ಬೃಹತಿ_4 =  { { "", "ರುದ್ರ_5/ರುದ್ರ_6", "" }, { "", "ರುದ್ರ_5/ರುದ್ರ_6", "" }, { "", "ರುದ್ರ_5/ರುದ್ರ_6", "" }, { "", "", "ರುದ್ರ_6" } };
         
         int[] ಪಙ್ಕ್ತಿ = { 8, 8, 8, 8, 8 };
-        string[,] ನಿಯಮ_ಪಙ್ಕ್ತಿ =  { { "", "" }, { "ರುದ್ರ_6", "" }, { "", "ರುದ್ರ_6" }, { "", "ರುದ್ರ_6/ರುದ್ರ_11" }, { "", "ರುದ್ರ_6/ರುದ್ರ_11" } };
+        string[,] ನಿಯಮ_ಪಙ್ಕ್ತಿ =  { { "", "" }, { "", "ರುದ್ರ_6" }, { "", "ರುದ್ರ_6" }, { "", "ರುದ್ರ_6/ರುದ್ರ_11" }, { "", "ರುದ್ರ_6/ರುದ್ರ_11" } };
 
 
         int[] ಕುಕುಪ್ = { 8, 12, 8 };
@@ -217,7 +217,8 @@ namespace ವ್ಯಾಕರಣ
             
 
             // A different number of lines rules the metre out before any syllable is looked at.
-            if (Padya.Count != Niyama.Length) {
+            // Long metres store {total, short line, long line}, so their lines are counted below.
+            if (Padya.Count != Niyama.Length && !ChandassuList2.Contains(Chandassu)) {
                 return null;
             }
 
@@ -448,10 +449,10 @@ namespace ವ್ಯಾಕರಣ
                     {
                         Akshara aksharaNext = Paada[j + 1];
                         // When a half consonant follows, it takes the end mark so the cluster is
-                        // not split across two groups.
+                        // not split across two groups, unless it ends the line.
                         if (aksharaNext.IsArdhaVyanjana)
                         {
-                            aksharaNext.IsGanadaKoneyakshara = true;
+                            aksharaNext.IsGanadaKoneyakshara = AksharaMaas + 1 < Paada.Count;
                         }
                         else
                         {
