@@ -52,9 +52,9 @@ namespace ಛಂಧಸ್ಸು
                     tempStr = "1" + tempStr;
             }
 
-            // Patterns up to 32 syllables go through the Int32 parse. Longer ones go through
-            // Int64, which limits the pattern to 64 syllables.
-            if (tempStr.Length <= 32)
+            // Patterns below 32 syllables go through the Int32 parse, whose sign bit a 32nd would
+            // take. Longer ones go through Int64, which limits the pattern to 63 syllables.
+            if (tempStr.Length < 32)
                 krmSankye = Convert.ToInt32(tempStr, 2);
             else
                 krmSankye = Convert.ToInt64(tempStr, 2);
