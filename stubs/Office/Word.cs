@@ -57,7 +57,7 @@ namespace Microsoft.Office.Interop.Word
 
         public int Start { get; set; }
         public int End { get; set; }
-        public string Text => document.Text.ToString(Start, End - Start);
+        internal string Text => document.Text.ToString(Start, End - Start);
         public Range Duplicate => new Range(document, Start, End);
         public Find Find => new Find(this);
 

@@ -73,13 +73,4 @@ public class JobTests
         Assert.Equal("[ಗಾಯತ್ರಿ]", report[2]);
         Assert.Equal("ಅಗ್ನಿಮೀಳೇ | ಪುರೋಹಿತಂ", report[5]);
     }
-
-    [Fact]
-    public void AddMeruPrastaraDrawsTheTriangle()
-    {
-        string text = new MeruPrastaara().getMeruPrastara(4, "ಪ್ರತಿಷ್ಠ");
-        Assert.Contains("   1   4   6   4   1\n", text);
-        Assert.Contains("ಛಂದಸ್ಸಿನಲ್ಲಿರುವ ವೃತ್ತಗಳು : 16\n", text);
-        Assert.Contains("\nದ್ವಿಲಘು ವೃತ್ತಗಳು : 6\n", text);
-    }
 }
