@@ -311,9 +311,10 @@ namespace ವ್ಯಾಕರಣ
                             switch (sandhiAksharaSwara)
                             {
                                 case 'ಋ':
-                                    output = PoorvaPada +"್ರ"+ UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     if (UttaraPrathamaSwara != 'ಅ')
                                         output = PoorvaPada + "್ರ" + UttaraPrathamaSwara1 + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                    else
+                                        output = PoorvaPada +"್ರ"+ UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     break;
                                 case 'ಯ':
                                 case 'ವ':
