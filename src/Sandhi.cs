@@ -292,16 +292,7 @@ namespace ವ್ಯಾಕರಣ
                             // other result leaves output empty.
                             sandhiAksharaSwara = YanSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             List<string> poorvaAkshara = new List<string>();
-                            // The syllable list is split from the unmodified word before the
-                            // trailing sign is trimmed below.
-                            List<string> poorvaPadaParts=Akshara.SplitPada(PoorvaPada);
                             char UttaraPrathamaSwara1 = '\0';
-                            List<Akshara> PoorvaAkshara = new List<Akshara>();
-                            foreach (string a in poorvaPadaParts)
-                            {
-                                PoorvaAkshara.Add(new Akshara(a));
-
-                            }
                             if (PoorvaAnthimaSwara != 'ಅ')
                                 PoorvaPada= PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]);
                             if(UttaraPrathamaSwara!='ಅ')
