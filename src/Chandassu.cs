@@ -74,6 +74,9 @@ namespace ಛಂಧಸ್ಸು
                 MessageBox.Show("32 ಪಾದಗಳ ಮಿತಿಯನ್ನು ಮೀರಿದೆ.");
                 return null;
             }
+            // A selection of blank lines has no paada to analyse, so it returns null too.
+            if (Array.TrueForAll(LineSplitText, line => String.IsNullOrWhiteSpace(line)))
+                return null;
 
             // This flag is only ever set to true. A second call on the same instance keeps it even
             // when the new text does not have six lines.

@@ -65,7 +65,7 @@ namespace ಛಂಧಸ್ಸು
 
         /// <summary>
         /// Returns null, after showing a message, for more than 20 lines. Blank lines are dropped
-        /// before analysis.
+        /// before analysis, and a selection of blank lines alone also returns null.
         /// </summary>
         public List<string> PrasaParikshe(string SelectedText)
         {
@@ -97,6 +97,8 @@ namespace ಛಂಧಸ್ಸು
                     PadyaSamputa.Add(PadyaAkshara);
                 }
             }
+            if (PadyaSamputa.Count == 0)
+                return null;
             Praasa Praasa = new Praasa();
             string[] PrasaFinalResult = Praasa.PrasaGurutu(PadyaSamputa);
             AksharaWiseQuantity.Add("===============ವಿಶ್ಲೇಷಣೆ========================");

@@ -54,6 +54,7 @@ public class AksharaPraasaTests
         Assert.Equal("ಅಂತ್ಯಪ್ರಾಸ  : ತ್ರ           --> ಶರಭಪ್ರಾಸ", Praasa("ಲಕ್ಷ್ಮೀ ಪುತ್ರ\rಕುಕ್ಷಿ ಮಿತ್ರ")[1]);
         Assert.Equal("ಆದಿಪ್ರಾಸ    : -", Praasa("ಕವನ ಬರೆದ\rದ್ವಿವಿಧ ರೀತಿ\rಬರಲಿ ಬೇಗ")[0]);
         Assert.Equal("ಆದಿಪ್ರಾಸ    : ಕ/ಖ    --> ಗಜಪ್ರಾಸ", Praasa("ಬಕುಳ ಬಂದ\rಪ್ರಖರ ಬಂದ")[0]);
+        Assert.Null(new Praasa().PrasaParikshe("\r \r"));
 
         // A loose doubling on the reference line's second syllable does not lengthen the first.
         Helpers.Settings("chkShitilaDwitva");

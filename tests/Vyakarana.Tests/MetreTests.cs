@@ -57,6 +57,8 @@ public class MetreTests
         Assert.Equal("ಮನ್ನಣೆ | ಗೈಯುತ | ಹರುಷದಿ | ಹಾಡಿರಿ", report[6]);
 
         Assert.StartsWith("[ಸೂಚನೆ", Chandassu(Repeat(2, "ಕಮಲಂ ನಾಡು ಕಾಡು ಬಾನು ಹೂವು ಬೇರು ಮೇರು ಬಾ"))[1]);
+
+        Assert.Null(Chandassu(new[] { " ", "" }));
     }
 
     [Fact]
