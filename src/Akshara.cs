@@ -203,7 +203,7 @@ namespace ವ್ಯಾಕರಣ
         {
             get
             {
-                if (_avarga == 'ಽ' || _avarga == 's')
+                if (_avarga == 'ಽ' || _avarga == 's' || _avarga == 'S')
 
                     return true;
                 else
@@ -211,8 +211,7 @@ namespace ವ್ಯಾಕರಣ
             }
             set
             {
-                // Any assignment marks the avagraha, whatever value is given.
-                _avarga = 'ಽ';
+                _avarga = value ? 'ಽ' : '\0';
 
             }
         }
