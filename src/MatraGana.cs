@@ -2183,8 +2183,9 @@ namespace ಛಂಧಸ್ಸು
                 else if (GanaNiyama.Contains("+"))
                 {
                     // In an assembled rule, named parts add their dictionary pattern and numeric
-                    // parts add characters copied from Gana worth that many matras. The assembled
-                    // string must equal Gana exactly. A numeric part that a guru overshoots
+                    // parts add characters copied from Gana, after the part assembled so far,
+                    // worth that many matras. The assembled string must equal Gana exactly. A
+                    // numeric part that a guru overshoots, or that the foot's end cuts short,
                     // rejects the foot.
                     var splitGanagale = GanaNiyama.Split(new char[] { '+' });
                     var aggregatedMatre = "";
@@ -2192,8 +2193,8 @@ namespace ಛಂಧಸ್ಸು
                     {
                         if (int.TryParse(splitGanagale[ndx], out int matraCount))
                         {
-                            var indx = 0;
-                            while (matraCount > 0)
+                            var indx = aggregatedMatre.Length;
+                            while (matraCount > 0 && indx < Gana.Length)
                             {
                                 aggregatedMatre += Gana[indx];
                                 if (Gana[indx] == '∪') //Laghu

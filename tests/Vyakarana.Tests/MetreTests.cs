@@ -58,6 +58,8 @@ public class MetreTests
 
         Assert.StartsWith("[ಸೂಚನೆ", Chandassu(Repeat(2, "ಕಮಲಂ ನಾಡು ಕಾಡು ಬಾನು ಹೂವು ಬೇರು ಮೇರು ಬಾ"))[1]);
 
+        // The two numeric parts of an assembled foot (3+ಗುರು+3) need not have the same shape.
+        Assert.Equal("[ಔಪಚ್ಛಂದಸ ಪ್ರವೃತ್ತಕ]", Chandassu(new[] { "ಕಕಾಕಕಕ ಕಾಕಕಾ ಕಕಾ", "ಕಕಕಕಾಕಕಾ ಕಾಕಕಾ ಕಕಾ", "ಕಕಾಕಕಕ ಕಾಕಕಾ ಕಕಾಕಾ", "ಕಕಕಕಾಕಕಾ ಕಾಕಕಾ ಕಕಾಕಾ" })[1]);
         Assert.Null(Chandassu(new[] { " ", "" }));
     }
 
