@@ -23,8 +23,9 @@ namespace ಛಂಧಸ್ಸು
 
         public string getMeruPrastara(int maxRow, string chandassuType)
         {
-            // Each call appends to listSambava, so the report below lists every row-end count
-            // gathered so far.
+            // Each call starts listSambava afresh, so the report below lists this triangle's
+            // row-end counts alone.
+            listSambava.Clear();
             _maxRow = maxRow;
             string finalStr = getLaguCount(_maxRow, chandassuType);
             finalStr += "\n";

@@ -413,6 +413,7 @@ namespace ವ್ಯಾಕರಣ
             selection.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpaceSingle;
 
             UddishtaPratyaya uddishtaPratyaya = new UddishtaPratyaya();
+            Directory.CreateDirectory("D:\\02_Projects\\Data\\Kavana");
             for (var j = 0; j < 26; j++)
             {
                 using (StreamWriter sw = new StreamWriter("D:\\02_Projects\\Data\\Kavana\\Chandassu_" + Convert.ToString(j + 1) + ".txt"))

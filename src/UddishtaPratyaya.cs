@@ -109,7 +109,7 @@ namespace ಛಂಧಸ್ಸು
 
             PrastaraKrama = PrastaraKrama.Replace(" ", string.Empty);
 
-            int NumberOfAkshara = PrastaraKrama.Length;
+            int NumberOfAkshara = PrastaraKrama.Count(ch => ch == '_' || ch == '∪');
             int reminder = NumberOfAkshara % _GanaSize;
             for (int i = 0; i < PrastaraKrama.Length; i++)
             {
@@ -135,10 +135,10 @@ namespace ಛಂಧಸ್ಸು
                 }
                 else
                 {
-                    // A character that is not a mark does not count as a syllable. The remainder
-                    // is recomputed so that the tail detection stays aligned.
-                    NumberOfAkshara--;
-                    reminder = NumberOfAkshara % _GanaSize;
+                    // A character that is not a mark does not count as a syllable, but it moves the
+                    // marks after it one index on, so the end moves with them and the tail
+                    // detection stays aligned.
+                    NumberOfAkshara++;
                 }
 
 

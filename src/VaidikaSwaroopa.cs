@@ -935,7 +935,7 @@ namespace ವ್ಯಾಕರಣ
                         .GetTypeInfo()
                         .GetMember(e.ToString())
                         .FirstOrDefault(member => member.MemberType == MemberTypes.Field)
-                        .GetCustomAttributes(typeof(DescriptionAttribute), false)
+                        ?.GetCustomAttributes(typeof(DescriptionAttribute), false)
                         .SingleOrDefault()
                         as DescriptionAttribute)?.Description
                        ?? e.ToString();

@@ -65,6 +65,9 @@ public class RibbonTests
         Assert.Contains("   1   4   6   4   1\n", text);
         Assert.Contains("\nಛಂದಸ್ಸಿನಲ್ಲಿರುವ ವೃತ್ತಗಳು : 16\n", text);
         Assert.Contains("\nದ್ವಿಲಘು ವೃತ್ತಗಳು : 6\n", text);
+
+        ಛಂಧಸ್ಸು.MeruPrastaara meruPrastaara = new ಛಂಧಸ್ಸು.MeruPrastaara();
+        Assert.Equal(meruPrastaara.getMeruPrastara(4, "ಪ್ರತಿಷ್ಠ"), meruPrastaara.getMeruPrastara(4, "ಪ್ರತಿಷ್ಠ"));
     }
 
     [Fact]
