@@ -38,14 +38,14 @@ namespace ವ್ಯಾಕರಣ.FormsControls
 
         private void btnKannada_Click(object sender, EventArgs e)
         {
-            // Sets the field directly, so PropertyChanged is not raised by the button handlers.
-            _selectedLanguage = "Kannada";
+            // Goes through the property, so PropertyChanged is raised for the choice.
+            selectedLanguage = "Kannada";
             Close();
         }
 
         private void btnSamskrita_Click(object sender, EventArgs e)
         {
-            _selectedLanguage = "Sanskrit";
+            selectedLanguage = "Sanskrit";
             Close();
         }
     }

@@ -963,11 +963,11 @@ namespace ವ್ಯಾಕರಣ
                             {
                                 if (currAkshara.IsDheergaSwara)
                                 {
-                                    tem = 'ಊ';
+                                    tem = 'ಉ';
                                 }
                                 else
                                 {
-                                    tem = 'ಉ';
+                                    tem = 'ಊ';
                                 }
                                 if (nextAkshara.IsAnuswara)
                                 {
@@ -1289,8 +1289,9 @@ namespace ವ್ಯಾಕರಣ
             // off, and it must start with ಯ or ವ.
             string[] MULA_DHATHUVIGE_OTTU_GURUTVA = new string[] { "ಉ", "ಆ" };
 
-            // Ottudada_Pada is not reset here, so it still holds the text from earlier steps.
+            // Both parts are rebuilt here from the word's aksharas.
             moolaPadada = "";
+            Ottudada_Pada = "";
 
             if (MULA_DHATHUVIGE_OTTU_GURUTVA.Contains(p.Pratyaya) && selectedLanguage == "Kannada")
             {

@@ -61,6 +61,7 @@ public class SandhiTests
         Vibhajane vibhajane = new Vibhajane();
         Assert.Equal("ದೇವ ಋಷಿ", vibhajane.VibhajisidaPadagalu("ದೇವರ್ಷಿ", "Sanskrit", false));
         Assert.Equal("ಸೂರ್ಯ ಉದಯ", vibhajane.VibhajisidaPadagalu("ಸೂರ್ಯೋದಯ", "Sanskrit", false));
+        Assert.Equal("ಭಾನು ಉದಯ", vibhajane.VibhajisidaPadagalu("ಭಾನೂದಯ", "Sanskrit", false));
         Assert.Equal("ದೇವ್ಯೈ", vibhajane.VibhajisidaPadagalu("ದೇವ್ಯೈ", "Sanskrit", false));
         Assert.Equal("ಮನೆ ಇಂದ", vibhajane.VibhajisidaPadagalu("ಮನೆಯಿಂದ", "Kannada", false));
 
