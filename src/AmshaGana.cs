@@ -367,11 +367,11 @@ namespace ಛಂಧಸ್ಸು
                     if (IsStartChar)
                     {
                         // The first akshara of a group adds 1 for '_' and 0 otherwise. Later
-                        // aksharas add 1 for either 8746 or '_'.
-                        matrecount = matrecount + (mchar == 8746 ? 0 : (mchar == '_' ? 1 : 0));
+                        // aksharas add 1 for either '∪' or '_'.
+                        matrecount = matrecount + (mchar == '∪' ? 0 : (mchar == '_' ? 1 : 0));
                         IsStartChar = false;
                     }
-                    else if (mchar == 8746 || mchar == '_')
+                    else if (mchar == '∪' || mchar == '_')
                     {
                         matrecount++;
                     }

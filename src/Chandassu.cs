@@ -435,12 +435,12 @@ namespace ಛಂಧಸ್ಸು
             // Same test is used for the next syllable below. It needs exactly one conjunct
             // consonant ending in one of the listed letters, and the syllable must come where
             // _Lagvaadi is true, which is from a word start up to the word's end.
-            if ((EeginaAkshara.VarnaMaale == 3248 || EeginaAkshara.VarnaMaale == 3249) && EeginaAkshara.OttaksharaCount != 0 && EeginaAkshara.Lagvaadi)
+            if ((EeginaAkshara.VarnaMaale == 'ರ' || EeginaAkshara.VarnaMaale == 'ಱ') && EeginaAkshara.OttaksharaCount != 0 && EeginaAkshara.Lagvaadi)
             {
                 if (EeginaAkshara.OttaksharaCount == 1 && (EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ಗ") || EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ದ") || EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ವ") || EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ಜ")))
                     EeginaAkshara.IsShitiladvitwa = true;
             }
-            else if ((EeginaAkshara.VarnaMaale == 3251 || EeginaAkshara.VarnaMaale == 3294) && EeginaAkshara.OttaksharaCount != 0 && EeginaAkshara.Lagvaadi && (EeginaAkshara.OttaksharaCount == 1) &&
+            else if ((EeginaAkshara.VarnaMaale == 'ಳ' || EeginaAkshara.VarnaMaale == 'ೞ') && EeginaAkshara.OttaksharaCount != 0 && EeginaAkshara.Lagvaadi && (EeginaAkshara.OttaksharaCount == 1) &&
                 (EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ಗ") || EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ದ") || EeginaAkshara.Ottakshara.TrimEnd().EndsWith("ವ")))
             {
                 if (EeginaAkshara.HasSucceedingSpace || EeginaAkshara.IsAnuswara)
@@ -455,9 +455,9 @@ namespace ಛಂಧಸ್ಸು
             // following space.
             if (EeginaAkshara.Lagvaadi && MundinaAkshara != null && (!EeginaAkshara.HasSucceedingSpace))
             {
-                if ((MundinaAkshara.VarnaMaale == 3248 || MundinaAkshara.VarnaMaale == 3249) && MundinaAkshara.OttaksharaCount != 0 && MundinaAkshara.OttaksharaCount == 1 && (MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ಗ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ದ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ವ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ಜ")))
+                if ((MundinaAkshara.VarnaMaale == 'ರ' || MundinaAkshara.VarnaMaale == 'ಱ') && MundinaAkshara.OttaksharaCount != 0 && MundinaAkshara.OttaksharaCount == 1 && (MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ಗ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ದ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ವ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ಜ")))
                     MundinaAkshara.IsShitiladvitwa = true;
-                else if ((MundinaAkshara.VarnaMaale == 3251 || MundinaAkshara.VarnaMaale == 3294) && MundinaAkshara.OttaksharaCount != 0 && MundinaAkshara.OttaksharaCount == 1 &&
+                else if ((MundinaAkshara.VarnaMaale == 'ಳ' || MundinaAkshara.VarnaMaale == 'ೞ') && MundinaAkshara.OttaksharaCount != 0 && MundinaAkshara.OttaksharaCount == 1 &&
                     (MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ಗ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ದ") || MundinaAkshara.Ottakshara.TrimEnd().EndsWith("ವ")))
                 {
                     if (MundinaAkshara.HasSucceedingSpace || MundinaAkshara.IsAnuswara)

@@ -414,7 +414,7 @@ namespace ವ್ಯಾಕರಣ
             // either has a conjunct or is one of two specific characters.
             if (MundinaAkshara == null && EeginaAkshara.IsDheergaSwara)
             {
-                if (EeginaAkshara.HasOttakshara || EeginaAkshara.VarnaMaale == 3248 || EeginaAkshara.VarnaMaale == 3251)
+                if (EeginaAkshara.HasOttakshara || EeginaAkshara.VarnaMaale == 'ರ' || EeginaAkshara.VarnaMaale == 'ಳ')
                 {
                     EeginaAkshara.IsPluta = true;
                 } 

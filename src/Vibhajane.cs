@@ -16,7 +16,7 @@ namespace ವ್ಯಾಕರಣ
         private char[] VarghiyaVyanjanagalu = new char[] { 'ಕ', 'ಖ', 'ಗ', 'ಘ', 'ಚ', 'ಛ', 'ಜ', 'ಝ', 'ಟ', 'ಠ', 'ಡ', 'ಢ', 'ತ', 'ಥ', 'ದ', 'ಧ', 'ಪ', 'ಫ', 'ಬ', 'ಭ' };
         private char[] AvarghiyaVyanjanagalu = new char[] { 'ಯ', 'ರ', 'ಲ', 'ವ', 'ಶ', 'ಷ', 'ಸ', 'ಹ', 'ಳ', 'ಱ', 'ೞ' };
         private char[] AnuNasikagalu = new char[] { 'ಙ', 'ಞ', 'ಣ', 'ನ', 'ಮ' };
-        private char[] PratamaVyanjanakshara = new char[] { '\u0c95', '\u0c9A', '\u0c9f', '\u0ca4', '\u0caa' };
+        private char[] PratamaVyanjanakshara = new char[] { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
         private Dictionary<char, char> SwaraMap = new Dictionary<char, char>()
         {
             { 'ಅ', 'ಅ' },  // Short 'a' remains 'a'
@@ -160,12 +160,12 @@ namespace ವ್ಯಾಕರಣ
                 if (currAkshara.IsDheergaSwara || currAkshara.Matre == '_')
                 {
                     // A long vowel or halant followed by a conjunct counts as a candidate in two
-                    // cases: the conjunct's base is ರ (U+0CB0), or the akshara after it is not
+                    // cases: the conjunct's base is ರ, or the akshara after it is not
                     // itself a conjunct.
                     if (nextAkshara.HasOttakshara && i < daPadadaMaala.Count - 2)
                     {
                         var vishala = daPadadaMaala[i + 2];
-                        if (nextAkshara.VarnaMaale == 0xCB0)
+                        if (nextAkshara.VarnaMaale == 'ರ')
                         {
                             HasMoola_Aksharadadiyali_SandhikanthayeHachu = true;
                         }
@@ -277,11 +277,11 @@ namespace ವ್ಯಾಕರಣ
 
             char[] laghuswaragalu = new char[] { 'ಅ', 'ಉ', 'ಊ', 'ಋ', 'ಓ' };
 
-            // Kannada glide insertion: ವ (U+0CB5) after a stem ending in ಅ, ಉ, ಊ, ಋ or ಓ, or ಯ
-            // (U+0CAF) after ಆ, ಇ, ಈ, ಎ, ಏ or ಐ.
-            if ((nextAkshara.VarnaMaale == 0xCB5 && laghuswaragalu.Contains(currAkshara.MoolaSwara) &&
+            // Kannada glide insertion: ವ after a stem ending in ಅ, ಉ, ಊ, ಋ or ಓ, or ಯ
+            // after ಆ, ಇ, ಈ, ಎ, ಏ or ಐ.
+            if ((nextAkshara.VarnaMaale == 'ವ' && laghuswaragalu.Contains(currAkshara.MoolaSwara) &&
                 selectedLanguage == "Kannada") ||
-                (nextAkshara.VarnaMaale == 0xCAF && mahaswaragalu.Contains(currAkshara.MoolaSwara) &&
+                (nextAkshara.VarnaMaale == 'ಯ' && mahaswaragalu.Contains(currAkshara.MoolaSwara) &&
                 selectedLanguage == "Kannada"))
             {
 
@@ -316,13 +316,13 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (varghiyaRandu.Contains(nextAkshara.VarnaMaale))
                 {
-                    // 0xC8E and 0xC90 are the vowels ಎ and ಐ; 0xCB3 and 0xCB8 are ಳ and ಸ. The
-                    // rule applies only after these, an anusvara, or a conjunct.
+                    // The rule applies only after the vowel ಎ or ಐ, the consonant ಳ or ಸ, an
+                    // anusvara, or a conjunct.
                     if (currAkshara.IsAnuswara || currAkshara.HasOttakshara ||
-                        currAkshara.MoolaSwara == 0xC8E ||
-                        currAkshara.MoolaSwara == 0xC90 ||
-                        currAkshara.VarnaMaale == 0xCB3 ||
-                        currAkshara.VarnaMaale == 0xCB8)
+                        currAkshara.MoolaSwara == 'ಎ' ||
+                        currAkshara.MoolaSwara == 'ಐ' ||
+                        currAkshara.VarnaMaale == 'ಳ' ||
+                        currAkshara.VarnaMaale == 'ಸ')
                     {
                         // Maps each voiced consonant to the unvoiced first consonant of its class.
                         // The '\0' entry is never reached, because only keys checked against
@@ -340,9 +340,9 @@ namespace ವ್ಯಾಕರಣ
                         if (currAkshara.IsAnuswara)
                         {
 
-                            // 0xCAE is ಮ. The trailing anusvara char is dropped and a nasal plus
-                            // virama is appended in its place.
-                            if (currAkshara.VarnaMaale == 0xCAE)
+                            // The trailing anusvara char is dropped and a nasal plus virama is
+                            // appended in its place.
+                            if (currAkshara.VarnaMaale == 'ಮ')
                             {
                                 biditadada = moolaPadada.Substring(0, moolaPadada.Length - 1) + 'ನ'+'್';
                             }
@@ -372,11 +372,11 @@ namespace ವ್ಯಾಕರಣ
 
             if (nextAkshara.IsDheergaSwara)
             {
-                // Vriddhi reversal for ಐ (U+0C90) and ಔ (U+0C94). It needs at least one more
+                // Vriddhi reversal for ಐ and ಔ. It needs at least one more
                 // akshara after nextAkshara.
-                if ((nextAkshara.MoolaSwara == 0xC90 || nextAkshara.MoolaSwara == 0xC94) && prayatna.Count > 1)
+                if ((nextAkshara.MoolaSwara == 'ಐ' || nextAkshara.MoolaSwara == 'ಔ') && prayatna.Count > 1)
                 {
-                    if (nextAkshara.MoolaSwara == 0xC90 && prayatna.Count > 1 )
+                    if (nextAkshara.MoolaSwara == 'ಐ' && prayatna.Count > 1 )
                     {
                         found_Suchipata = nextAkshara.Samyuktakshara;
                         // The consonant of nextAkshara moves to the stem and its vowel sign,
@@ -398,7 +398,7 @@ namespace ವ್ಯಾಕರಣ
                         }
                     }
 
-                    else if (nextAkshara.MoolaSwara == 0xC94 && prayatna.Count > 1)
+                    else if (nextAkshara.MoolaSwara == 'ಔ' && prayatna.Count > 1)
                     {
                         found_Suchipata = nextAkshara.Samyuktakshara;
                         biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 1);
@@ -433,9 +433,9 @@ namespace ವ್ಯಾಕರಣ
 
             char[] jatwa = new char[] { 'ಚ', 'ಛ', 'ಜ', 'ಝ', 'ಞ' };
 
-            // Reverses palatalisation: a palatal, or ಶ (U+0CB6), carrying a conjunct.
+            // Reverses palatalisation: a palatal, or ಶ, carrying a conjunct.
             if (jatwa.Contains(nextAkshara.VarnaMaale) && nextAkshara.HasOttakshara ||
-                nextAkshara.VarnaMaale == 0xCB6 && nextAkshara.HasOttakshara)
+                nextAkshara.VarnaMaale == 'ಶ' && nextAkshara.HasOttakshara)
             {
                 found_Suchipata = nextAkshara.Samyuktakshara;
 
@@ -635,16 +635,16 @@ namespace ವ್ಯಾಕರಣ
                 }
             }
 
-            // Guna reversal: ಏ (U+0C8F) or ಓ (U+0C93) becomes ಇ/ಈ or ಉ/ಊ after ಅ, and a ರ conjunct
+            // Guna reversal: ಏ or ಓ becomes ಇ/ಈ or ಉ/ಊ after ಅ, and a ರ conjunct
             // after a, aa, i or ii becomes ಋ.
-            if (nextAkshara.IsDheergaSwara && !nextAkshara.HasOttakshara && (nextAkshara.MoolaSwara == 0xC8F ||
-                nextAkshara.MoolaSwara == 0xC93) ||
-             nextAkshara.HasOttakshara && nextAkshara.VarnaMaale == 0xCB0)
+            if (nextAkshara.IsDheergaSwara && !nextAkshara.HasOttakshara && (nextAkshara.MoolaSwara == 'ಏ' ||
+                nextAkshara.MoolaSwara == 'ಓ') ||
+             nextAkshara.HasOttakshara && nextAkshara.VarnaMaale == 'ರ')
             {
-                if (nextAkshara.HasOttakshara && nextAkshara.VarnaMaale == 0xCB0)
+                if (nextAkshara.HasOttakshara && nextAkshara.VarnaMaale == 'ರ')
                 {
-                    if (nextAkshara.MoolaSwara == 0xC85 || nextAkshara.MoolaSwara == 0xC86 ||
-                        nextAkshara.MoolaSwara == 0xC87 || nextAkshara.MoolaSwara == 0xC88)
+                    if (nextAkshara.MoolaSwara == 'ಅ' || nextAkshara.MoolaSwara == 'ಆ' ||
+                        nextAkshara.MoolaSwara == 'ಇ' || nextAkshara.MoolaSwara == 'ಈ')
                     {
                         biditadada = moolaPadada;
                         // Substring(2) removes ರ and its virama from the suffix start before ಋ is
@@ -655,7 +655,7 @@ namespace ವ್ಯಾಕರಣ
                     }
                 }
 
-                if (nextAkshara.MoolaSwara == 0xC8F)
+                if (nextAkshara.MoolaSwara == 'ಏ')
                 {
                     // Only the consonant of nextAkshara joins the stem, so the stem ends in an
                     // inherent ಅ.
@@ -676,7 +676,7 @@ namespace ವ್ಯಾಕರಣ
 
                 }
 
-                else if (nextAkshara.MoolaSwara == 0xC93)
+                else if (nextAkshara.MoolaSwara == 'ಓ')
                 {
                     biditadada = moolaPadada + nextAkshara.VarnaMaale.ToString();
                     found_Suchipata = nextAkshara.Samyuktakshara;
@@ -715,11 +715,11 @@ namespace ವ್ಯಾಕರಣ
 
             if (currAkshara.IsDheergaSwara && !nextAkshara.IsDheergaSwara && !nextAkshara.HasOttakshara)
             {
-                if (currAkshara.MoolaSwara == 0xC8F || currAkshara.MoolaSwara == 0xC93)
+                if (currAkshara.MoolaSwara == 'ಏ' || currAkshara.MoolaSwara == 'ಓ')
                 {
-                    if (nextAkshara.VarnaMaale != 0xCAF && nextAkshara.VarnaMaale != 0xCB5)
+                    if (nextAkshara.VarnaMaale != 'ಯ' && nextAkshara.VarnaMaale != 'ವ')
                     {
-                        if (currAkshara.MoolaSwara == 0xC8F)
+                        if (currAkshara.MoolaSwara == 'ಏ')
                         {
                             // The last char of the stem, the vowel sign, is dropped and the vowel
                             // is moved to the head of the suffix.
@@ -735,7 +735,7 @@ namespace ವ್ಯಾಕರಣ
                             }
                         }
 
-                        else if (currAkshara.MoolaSwara == 0xC93)
+                        else if (currAkshara.MoolaSwara == 'ಓ')
                         {
                             biditadada = moolaPadada.Substring(0, moolaPadada.Length - 1);
 
@@ -770,8 +770,8 @@ namespace ವ್ಯಾಕರಣ
             // side.
             if (currAkshara.IsDheergaSwara && nextAkshara.IsDheergaSwara)
             {
-                if (currAkshara.MoolaSwara == 0xC86 || currAkshara.MoolaSwara == 0xC88 ||
-                    currAkshara.MoolaSwara == 0xC8A)
+                if (currAkshara.MoolaSwara == 'ಆ' || currAkshara.MoolaSwara == 'ಈ' ||
+                    currAkshara.MoolaSwara == 'ಊ')
                 {
                     if (Praamaanikate.Count > 1)
                     {
@@ -804,7 +804,7 @@ namespace ವ್ಯಾಕರಣ
                         if (savarnaDrushtaMile)
                             goto BAYYAY;
 
-                        if (currAkshara.MoolaSwara == 0xC86)
+                        if (currAkshara.MoolaSwara == 'ಆ')
                         {
                             if (currAkshara.IsAnuswara)
                             {
@@ -821,7 +821,7 @@ namespace ವ್ಯಾಕರಣ
 
                         }
 
-                        else if (currAkshara.MoolaSwara == 0xC88)
+                        else if (currAkshara.MoolaSwara == 'ಈ')
                         {
                             if (currAkshara.IsAnuswara)
                             {
@@ -839,7 +839,7 @@ namespace ವ್ಯಾಕರಣ
                             }
                         }
 
-                        else if (currAkshara.MoolaSwara == 0xC8A)
+                        else if (currAkshara.MoolaSwara == 'ಊ')
                         {
                             if (currAkshara.IsAnuswara)
                             {
@@ -875,8 +875,8 @@ namespace ವ್ಯಾಕರಣ
 
             if (nextAkshara.IsDheergaSwara)
             {
-                if (nextAkshara.MoolaSwara == 0xC86 || nextAkshara.MoolaSwara == 0xC88 ||
-                    nextAkshara.MoolaSwara == 0xC8A)
+                if (nextAkshara.MoolaSwara == 'ಆ' || nextAkshara.MoolaSwara == 'ಈ' ||
+                    nextAkshara.MoolaSwara == 'ಊ')
                 {
 
                     // Cleared so a stale join result cannot match when the inner branch is
@@ -888,7 +888,7 @@ namespace ವ್ಯಾಕರಣ
                         // glide case and skips this rule.
                         if (nextAkshara.Ottakshara.IndexOf('ಯ') >= 0)
                         {
-                            if (nextAkshara.VarnaMaale != 0xCB0)
+                            if (nextAkshara.VarnaMaale != 'ರ')
                                 savarnaDrushtaMile = true;
                         }
                         else if (nextAkshara.Ottakshara.IndexOf('ವ') >= 0)
@@ -904,7 +904,7 @@ namespace ವ್ಯಾಕರಣ
 
                             char tem;
 
-                            if (nextAkshara.MoolaSwara == 0xC86)
+                            if (nextAkshara.MoolaSwara == 'ಆ')
                             {
                                 // A long vowel on the stem side restores the short vowel in the
                                 // suffix, and a short one restores the long vowel. An anusvara
@@ -934,7 +934,7 @@ namespace ವ್ಯಾಕರಣ
 
                             }
 
-                            else if (nextAkshara.MoolaSwara == 0xC88)
+                            else if (nextAkshara.MoolaSwara == 'ಈ')
                             {
                                 if (currAkshara.IsDheergaSwara)
                                 {
@@ -959,7 +959,7 @@ namespace ವ್ಯಾಕರಣ
                                 }
                             }
 
-                            else if (nextAkshara.MoolaSwara == 0xC8A)
+                            else if (nextAkshara.MoolaSwara == 'ಊ')
                             {
                                 if (currAkshara.IsDheergaSwara)
                                 {
@@ -1000,7 +1000,7 @@ namespace ವ್ಯಾಕರಣ
             }
 
         // Glide reversal: a conjunct with ಯ, ವ or ರ in the suffix becomes ಇ, ಉ or ಋ on the stem
-        // and a bare vowel heading the suffix. ದ (U+0CA6) is excluded for ಯ.
+        // and a bare vowel heading the suffix. ದ is excluded for ಯ.
         BAYYAY:
 
             OttuGunadaPada = true;
@@ -1031,7 +1031,7 @@ namespace ವ್ಯಾಕರಣ
                     {
                         if (savarnagalu.Contains(nextAkshara.MoolaSwara))
                         {
-                            if (ParAkshara.Contains('ಯ') && nextAkshara.VarnaMaale != 0xCA6)
+                            if (ParAkshara.Contains('ಯ') && nextAkshara.VarnaMaale != 'ದ')
                             {
                                 biditadada = moolaPadada + nextAkshara.VarnaMaale.ToString() + SwaraMap['ಇ'].ToString();
                                 if (nextAkshara.IsAnuswara)
@@ -1131,7 +1131,7 @@ namespace ವ್ಯಾಕರಣ
                         Pada uttara1 = new Pada(Ottudada_Pada);
                         Pada uttara2 = null;
 
-                        if (nextAkshara.MoolaSwara != 0xC85)
+                        if (nextAkshara.MoolaSwara != 'ಅ')
                         {
                             milta_rakadachaa++;
                         }
@@ -1223,7 +1223,7 @@ namespace ವ್ಯಾಕರಣ
                                 break;
 
                             case 'ಔ':
-                                if (nextAkshara.VarnaMaale == 0xC97)
+                                if (nextAkshara.VarnaMaale == 'ಗ')
                                     biditadada += SwaraMap['ಎ'].ToString();
 
                                 uttara2 = new Pada(biditadada);
