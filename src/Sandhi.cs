@@ -28,9 +28,8 @@ namespace ವ್ಯಾಕರಣ
             MooruMatre=3,
         }
         /// <summary>
-        /// These values equal the integer codes returned by SwaraSandhiHudukuvike (1 to 7) and
-        /// VyanjanaSandhiHudukuvike (8 to 11), and Sandhisu branches on those integers. Renumbering
-        /// here without changing the branches would desynchronise them.
+        /// SwaraSandhiHudukuvike finds one of the vowel rules (1 to 7) and VyanjanaSandhiHudukuvike
+        /// one of the consonant rules (8 to 11), and Sandhisu branches on the rule found.
         /// </summary>
         private enum SandhiVidha
         {
@@ -114,21 +113,19 @@ namespace ವ್ಯಾಕರಣ
         /// consonant checks only when the second word does not start with a vowel, or when the
         /// first word ends in a bare first-row stop.
         /// </summary>
-        public string Sandhisu(string PoorvaPada, string UttaraPada,string padadaMoola,bool clarifyWithUser, bool? Arthavyatyasa1=null)
+        public string Sandhisu(string PoorvaPada, string UttaraPada,string padadaMoola,bool clarifyWithUser, bool? arthaVyatyasa=null)
         {
             string output = "";
-            if (Arthavyatyasa1 != null)
-                _ArthaVyatyasa = Arthavyatyasa1.Value;
+            if (arthaVyatyasa != null)
+                _ArthaVyatyasa = arthaVyatyasa.Value;
             Pada up = new Pada(UttaraPada);
             Pada pp = new Pada(PoorvaPada);
             bool isAnthaVyanjana= pp.ArdhaVyanjana;
             char PoorvaAnthimaSwara = pp.AnthimaSwara;
             char UttaraPrathamaSwara = up.PrathamaSwara;
             char UttaraPrathamaVyanjana= up.PrathamaVyanjana;
-            char PooorvaAnthimaVyanjana = pp.AnthimaVyanjana;
-            var UttaraPrathamaSwaraKaalaMatre = up.KaalaMatre;
-            var PoorvaAnthimaSwaraKaalaMatre = pp.KaalaMatre;
-            int swaraSandhihudukuvike;
+            char PoorvaAnthimaVyanjana = pp.AnthimaVyanjana;
+            SandhiVidha sandhiVidha;
             char sandhiAksharaSwara;
             // Ask user for padadamoola language:
             if (clarifyWithUser)
@@ -156,12 +153,12 @@ namespace ವ್ಯಾಕರಣ
                     // A first word ending in a half consonant from the first row (ಕ ಚ ಟ ತ ಪ) skips
                     // vowel junctions and is handled by the consonant rules. A half consonant
                     // outside that row still comes through here.
-                    if (!PratamaVyanjanakshara.Contains(PooorvaAnthimaVyanjana) || !isAnthaVyanjana)
+                    if (!PratamaVyanjanakshara.Contains(PoorvaAnthimaVyanjana) || !isAnthaVyanjana)
                     {
                        // Lopa Sandhi
-                        swaraSandhihudukuvike = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
-                        // Code 1 is only returned when _ArthaVyatyasa is false on entry.
-                        if (swaraSandhihudukuvike == 1)
+                        sandhiVidha = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                        // LopaSandhi is only returned when _ArthaVyatyasa is false on entry.
+                        if (sandhiVidha == SandhiVidha.LopaSandhi)
                         {
                             sandhiAksharaSwara = LopaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             // The trailing vowel sign of the first word is stripped, and the
@@ -196,8 +193,8 @@ namespace ವ್ಯಾಕರಣ
                         }
 
                         // Ya Kara Agama
-                        swaraSandhihudukuvike = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
-                        if (swaraSandhihudukuvike == 2)
+                        sandhiVidha = SwaraSandhiHudukuvike(PoorvaAnthimaSwara, UttaraPrathamaSwara);
+                        if (sandhiVidha == SandhiVidha.YaKarAgamaSandhi)
                         {
                             sandhiAksharaSwara = YakarAgamaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             // The helper returns 'ಯ' itself only for a second vowel of 'ಅ'.
@@ -211,7 +208,7 @@ namespace ವ್ಯಾಕರಣ
                             return output;
                         }
                         // Va Kara Agama
-                        if (swaraSandhihudukuvike == 3)
+                        if (sandhiVidha == SandhiVidha.VaKarAgamaSandhi)
                         {
                             sandhiAksharaSwara = VakarAgamaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             if(sandhiAksharaSwara=='ವ')
@@ -221,7 +218,7 @@ namespace ವ್ಯಾಕರಣ
                             return output;
                         }
                         // Savarna Dheerga Sandhi
-                        if (swaraSandhihudukuvike == 4)
+                        if (sandhiVidha == SandhiVidha.SavarnaDheergaSandhi)
                         {
                             sandhiAksharaSwara = SavarnaDheergaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             // A first word ending in 'ಅ' carries no sign to strip. Otherwise its
@@ -242,7 +239,7 @@ namespace ವ್ಯಾಕರಣ
                             return output;
                         }
                         // Guna Sandhi
-                        if (swaraSandhihudukuvike == 5)
+                        if (sandhiVidha == SandhiVidha.GunaSandhi)
                         {
                             sandhiAksharaSwara = GunaSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             if (PoorvaAnthimaSwara != 'ಅ')
@@ -275,7 +272,7 @@ namespace ವ್ಯಾಕರಣ
                             return output;
                         }
                         // Vriddi Sandhi
-                        if (swaraSandhihudukuvike == 6)
+                        if (sandhiVidha == SandhiVidha.VriddiSandhi)
                         {
                             sandhiAksharaSwara = VriddiSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
                             if(PoorvaAnthimaSwara!='ಅ')
@@ -285,25 +282,24 @@ namespace ವ್ಯಾಕರಣ
                             return output;
                         }
                         // Yan Sandhi
-                        if (swaraSandhihudukuvike == 7)
+                        if (sandhiVidha == SandhiVidha.YanSandhi)
                         {
                             // YanSandhi returns a semivowel ('ಯ' or 'ವ') or the raw letter 'ಋ',
                             // not a vowel sign, so the switch below builds the cluster itself. Any
                             // other result leaves output empty.
                             sandhiAksharaSwara = YanSandhi(PoorvaAnthimaSwara, UttaraPrathamaSwara);
-                            List<string> poorvaAkshara = new List<string>();
-                            char UttaraPrathamaSwara1 = '\0';
+                            char UttaraPrathamaSwaraExtended = '\0';
                             if (PoorvaAnthimaSwara != 'ಅ')
                                 PoorvaPada= PoorvaPada.TrimEnd(SwaraMap[PoorvaAnthimaSwara]);
                             if(UttaraPrathamaSwara!='ಅ')
                             {
-                                UttaraPrathamaSwara1=SwaraMap[UttaraPrathamaSwara];
+                                UttaraPrathamaSwaraExtended=SwaraMap[UttaraPrathamaSwara];
                             }
                             switch (sandhiAksharaSwara)
                             {
                                 case 'ಋ':
                                     if (UttaraPrathamaSwara != 'ಅ')
-                                        output = PoorvaPada + "್ರ" + UttaraPrathamaSwara1 + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                        output = PoorvaPada + "್ರ" + UttaraPrathamaSwaraExtended + UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     else
                                         output = PoorvaPada +"್ರ"+ UttaraPada.TrimStart(UttaraPrathamaSwara);
                                     break;
@@ -322,7 +318,7 @@ namespace ವ್ಯಾಕರಣ
                                             // semivowel. For example, ಇ + ಉ gives "್ಯ" + ು. Then
                                             // the independent vowel is trimmed from the second
                                             // word.
-                                            output = PoorvaPada + "್" + sandhiAksharaSwara + UttaraPrathamaSwara1 + UttaraPada.TrimStart(UttaraPrathamaSwara);
+                                            output = PoorvaPada + "್" + sandhiAksharaSwara + UttaraPrathamaSwaraExtended + UttaraPada.TrimStart(UttaraPrathamaSwara);
                                         }
                                         else
                                         {
@@ -342,9 +338,9 @@ namespace ವ್ಯಾಕರಣ
                 }
             }
             // Vyanjana Sandhi Check
-            swaraSandhihudukuvike = VyanjanaSandhiHudukuvike(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana,pp);
+            sandhiVidha = VyanjanaSandhiHudukuvike(PoorvaAnthimaVyanjana, UttaraPrathamaVyanjana,pp);
             // Aadesha Sandhi
-            if (swaraSandhihudukuvike == 8)
+            if (sandhiVidha == SandhiVidha.AdeshaSandhi)
             {
                 sandhiAksharaSwara = AdeshaSandhi(UttaraPrathamaVyanjana);
                 // Each suffix is two chars, consonant plus virama, so removing 2 and appending 'ಂ'
@@ -359,9 +355,9 @@ namespace ವ್ಯಾಕರಣ
                 return output;
             }
             //JashthvaSandhi
-            else if (swaraSandhihudukuvike == 9)
+            else if (sandhiVidha == SandhiVidha.JashthvaSandhi)
             {
-                sandhiAksharaSwara = JashthvaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                sandhiAksharaSwara = JashthvaSandhi(PoorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
                 // Removing 2 chars drops the final consonant and its virama. Then the voiced
                 // consonant is inserted in its place.
                 if (PoorvaPada.EndsWith("್"))
@@ -395,9 +391,9 @@ namespace ವ್ಯಾಕರಣ
                 return output;
             }
             //SchutvaSandhi
-            else if (swaraSandhihudukuvike == 10)
+            else if (sandhiVidha == SandhiVidha.SchutvaSandhi)
             {
-                sandhiAksharaSwara = SchutvaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                sandhiAksharaSwara = SchutvaSandhi(PoorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
                 // The first word must end in a virama here, because the rule lookup required a
                 // half consonant. The palatal replaces the removed consonant and stays half before
                 // the second word.
@@ -424,9 +420,9 @@ namespace ವ್ಯಾಕರಣ
                 return output;
             }
             // AnuNasika Sandhi
-            else if (swaraSandhihudukuvike == 11)
+            else if (sandhiVidha == SandhiVidha.AnuNasikaSandhi)
             {
-                sandhiAksharaSwara = AnuNasikaSandhi(PooorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
+                sandhiAksharaSwara = AnuNasikaSandhi(PoorvaAnthimaVyanjana, UttaraPrathamaVyanjana);
                 if (PoorvaPada.EndsWith("್"))
                 {
                     PoorvaPada = PoorvaPada.Substring(0, PoorvaPada.Length - 2);
@@ -445,7 +441,7 @@ namespace ವ್ಯಾಕರಣ
                 else
                 {
                     // A char always has string length 1, so this removes exactly one code unit.
-                    PoorvaPada= PoorvaPada.Substring(0, PoorvaPada.Length - PooorvaAnthimaVyanjana.ToString().Length);
+                    PoorvaPada= PoorvaPada.Substring(0, PoorvaPada.Length - PoorvaAnthimaVyanjana.ToString().Length);
                     output = PoorvaPada + sandhiAksharaSwara + UttaraPada;
                 }
                 return output;
@@ -478,8 +474,8 @@ namespace ವ್ಯಾಕರಣ
         private char AdeshaSandhi(char uttaraVyanjana)
         {
             char output = '\0';
-            char[] AdeshaProneSwaras= { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
-            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            char[] AdeshaProneVyanjanagalu= { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            Dictionary<char, char> vyanjanaMap = new Dictionary<char, char>()
             {
                 {'ಕ','ಗ'},
                 {'ಚ','ಜ' },
@@ -488,11 +484,11 @@ namespace ವ್ಯಾಕರಣ
                 {'ಪ','ಬ' },
                 {'\0', '\0' }
             };
-            if(AdeshaProneSwaras.Contains(uttaraVyanjana))
+            if(AdeshaProneVyanjanagalu.Contains(uttaraVyanjana))
             {
                 output = uttaraVyanjana;
             }
-            return swaraMap[output];
+            return vyanjanaMap[output];
         }
         /// <summary>
         /// Voices the first word's final stop. The second consonant is not consulted.
@@ -500,8 +496,8 @@ namespace ವ್ಯಾಕರಣ
         private char JashthvaSandhi(char poorvaVyanjana, char uttaraVyanjana)
         {
             char output = '\0';
-            char[] JashthvaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
-            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            char[] JashthvaProneVyanjanagalu = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            Dictionary<char, char> vyanjanaMap = new Dictionary<char, char>()
             {
                 {'ಕ','ಗ'},
                 {'ಚ','ಜ' },
@@ -510,11 +506,11 @@ namespace ವ್ಯಾಕರಣ
                 {'ಪ','ಬ' },
                 {'\0', '\0' }
             };
-            if (JashthvaProneSwaras.Contains(poorvaVyanjana))
+            if (JashthvaProneVyanjanagalu.Contains(poorvaVyanjana))
             {
                 output = poorvaVyanjana;
             }
-            return swaraMap[output];
+            return vyanjanaMap[output];
         }
         /// <summary>
         /// The palatal result depends on both consonants: 'ತ' takes the palatal that follows it,
@@ -523,8 +519,8 @@ namespace ವ್ಯಾಕರಣ
         private char SchutvaSandhi(char poorvaVyanjana, char uttaraVyanjana)
         {
             char ret = '\0';
-            char[] schutvahaProneSwaras = { 'ಚ', 'ಛ', 'ಜ','ಝ', 'ಞ'};
-            if (poorvaVyanjana=='ತ' && schutvahaProneSwaras.Contains(uttaraVyanjana))
+            char[] schutvahaProneVyanjanagalu = { 'ಚ', 'ಛ', 'ಜ','ಝ', 'ಞ'};
+            if (poorvaVyanjana=='ತ' && schutvahaProneVyanjanagalu.Contains(uttaraVyanjana))
             {
                 ret = uttaraVyanjana;
             }
@@ -533,7 +529,7 @@ namespace ವ್ಯಾಕರಣ
                 ret = 'ಚ';
             }
             else if((poorvaVyanjana == 'ಸ' && uttaraVyanjana =='ಶ') ||
-                (poorvaVyanjana == 'ಸ' && schutvahaProneSwaras.Contains(uttaraVyanjana))){
+                (poorvaVyanjana == 'ಸ' && schutvahaProneVyanjanagalu.Contains(uttaraVyanjana))){
                 ret = 'ಶ';
             }
             return ret;
@@ -545,9 +541,8 @@ namespace ವ್ಯಾಕರಣ
         private char AnuNasikaSandhi(char poorvaVyanjana, char uttaraVyanjana)
         {
             char output = '\0';
-            char[] anuNasikaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
-            char[] AnuNasikaSwaras = { 'ಙ', 'ಞ', 'ನ', 'ಣ', 'ಮ' };
-            Dictionary<char, char> swaraMap = new Dictionary<char, char>()
+            char[] anuNasikaProneVyanjanagalu = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            Dictionary<char, char> vyanjanaMap = new Dictionary<char, char>()
             {
                 {'ಕ','ಙ'},
                 {'ಚ','ಞ' },
@@ -556,19 +551,19 @@ namespace ವ್ಯಾಕರಣ
                 {'ಪ','ಮ' },
                 {'\0', '\0' }
             };
-            if (anuNasikaProneSwaras.Contains(poorvaVyanjana) && uttaraVyanjana == 'ಮ')
+            if (anuNasikaProneVyanjanagalu.Contains(poorvaVyanjana) && uttaraVyanjana == 'ಮ')
             {
                 output = poorvaVyanjana;
             }
-            return swaraMap[output];
+            return vyanjanaMap[output];
         }
         /// <summary>
         /// The order of the tests is significant. For native words, the elision list is checked
         /// first and only when elision is allowed, then the front vowels give y-insertion and the
         /// back vowels give v-insertion. For Sanskrit words, same-class lengthening must precede
-        /// the 'ಅ'/'ಆ' rules. Returns 0 for any other origin string.
+        /// the 'ಅ'/'ಆ' rules. Returns None for any other origin string.
         /// </summary>
-        private int SwaraSandhiHudukuvike(char PoorvaSwara, char UttaraSwara)
+        private SandhiVidha SwaraSandhiHudukuvike(char PoorvaSwara, char UttaraSwara)
         {
             // Check for Lopa Sandhi
             char[] lopaprone_first = { 'ಆ', 'ಇ', 'ಈ', 'ಎ', 'ಏ', 'ಐ' };
@@ -596,21 +591,21 @@ namespace ವ್ಯಾಕರಣ
                     if (!_ArthaVyatyasa)
                     {
                         _sandhiHesaru = "ಲೋಪ ಸಂಧಿ";
-                        return 1;
+                        return SandhiVidha.LopaSandhi;
                     }
 
                 }
-                // Any first vowel in this set yields code 2, even if it also matched the elision
-                // list above while elision was disallowed.
+                // Any first vowel in this set yields YaKarAgamaSandhi, even if it also matched the
+                // elision list above while elision was disallowed.
                 if (lopaprone_first.Contains(PoorvaSwara))
                 {
                     _sandhiHesaru = "ಯ ಕಾರ ಆಗಮ ಸಂಧಿ";
-                    return 2;
+                    return SandhiVidha.YaKarAgamaSandhi;
                 }
                 else if (lopaprone_first2.Contains(PoorvaSwara))
                 {
                     _sandhiHesaru = "ವ ಕಾರ ಆಗಮ ಸಂಧಿ";
-                    return 3;
+                    return SandhiVidha.VaKarAgamaSandhi;
                 }
             }
             else if (_PadadaMoola == "Sanskrit")
@@ -624,21 +619,21 @@ namespace ವ್ಯಾಕರಣ
                     (vowels_same_set3.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara)))
                 {
                     _sandhiHesaru = "ಸವರ್ಣ ದೀರ್ಘ ಸಂಧಿ";
-                    return 4;
+                    return SandhiVidha.SavarnaDheergaSandhi;
                 }
                 //Guna
                 char[] vowels_guna_1 = { 'ಇ', 'ಈ', 'ಉ', 'ಊ', 'ಋ' };
                 if (vowels_same_set1.Contains(PoorvaSwara) && vowels_guna_1.Contains(UttaraSwara))
                 {
                     _sandhiHesaru = "ಗುಣ ಸಂಧಿ";
-                    return 5;
+                    return SandhiVidha.GunaSandhi;
                 }
                 //Vriddhi
                 char[] vowels_vriddhi_2 = { 'ಏ', 'ಐ', 'ಓ', 'ಔ' };
                 if (vowels_same_set1.Contains(PoorvaSwara) && vowels_vriddhi_2.Contains(UttaraSwara))
                 {
                     _sandhiHesaru = "ವೃದ್ಧಿ ಸಂಧಿ";
-                    return 6;
+                    return SandhiVidha.VriddiSandhi;
                 }
                 //Yan
                 char[] vowels_yan_1 = { 'ಇ', 'ಈ', 'ಉ', 'ಊ', 'ಋ' };
@@ -649,51 +644,51 @@ namespace ವ್ಯಾಕರಣ
                     (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara)))
                 {
                     _sandhiHesaru = "ಯಣ್ ಸಂಧಿ";
-                    return 7;
+                    return SandhiVidha.YanSandhi;
                 }
             }
-            return 0;
+            return SandhiVidha.None;
         }
         /// <summary>
         /// Any origin other than "Kannada" is treated as Sanskrit here, unlike the vowel lookup.
         /// </summary>
-        private int VyanjanaSandhiHudukuvike(char purvantyaVyanjana, char uttaraArambaVyanjana, Pada poorvapada)
+        private SandhiVidha VyanjanaSandhiHudukuvike(char purvantyaVyanjana, char uttaraArambaVyanjana, Pada poorvapada)
         {
-            char[] AdeshaProneSwaras = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
-            char[] SchutvaProneSwaras = { 'ಶ', 'ಚ', 'ಛ', 'ಜ', 'ಝ','ಞ' };
+            char[] AdeshaProneVyanjanagalu = { 'ಕ', 'ಚ', 'ಟ', 'ತ', 'ಪ' };
+            char[] SchutvaProneVyanjanagalu = { 'ಶ', 'ಚ', 'ಛ', 'ಜ', 'ಝ','ಞ' };
             if (_PadadaMoola == "Kannada")
             {
                 // Aadesha Sandhi
-                if (AdeshaProneSwaras.Contains(uttaraArambaVyanjana))
+                if (AdeshaProneVyanjanagalu.Contains(uttaraArambaVyanjana))
                 {
                     _sandhiHesaru = "ಆದೇಶ ಸಂಧಿ";
-                    return 8;
+                    return SandhiVidha.AdeshaSandhi;
                 }
             }
             else
             {
                 //Schutva Sandhi
-                if ((purvantyaVyanjana == 'ಸ' || purvantyaVyanjana == 'ತ') && poorvapada.ArdhaVyanjana && SchutvaProneSwaras.Contains(uttaraArambaVyanjana))
+                if ((purvantyaVyanjana == 'ಸ' || purvantyaVyanjana == 'ತ') && poorvapada.ArdhaVyanjana && SchutvaProneVyanjanagalu.Contains(uttaraArambaVyanjana))
                 {
                     _sandhiHesaru = "ಶ್ಚುತ್ವ ಸಂಧಿ";
-                    return 10;
+                    return SandhiVidha.SchutvaSandhi;
                 }
                 //AnuNasika Sandhi
-                if (AdeshaProneSwaras.Contains(purvantyaVyanjana) && uttaraArambaVyanjana == 'ಮ' && poorvapada.ArdhaVyanjana)
+                if (AdeshaProneVyanjanagalu.Contains(purvantyaVyanjana) && uttaraArambaVyanjana == 'ಮ' && poorvapada.ArdhaVyanjana)
                 {
                     _sandhiHesaru = "ಅನುನಾಸಿಕ ಸಂಧಿ";
-                    return 11;
+                    return SandhiVidha.AnuNasikaSandhi;
                 }
 
                 //Jashthva Sandhi
-                if (AdeshaProneSwaras.Contains(purvantyaVyanjana) && poorvapada.ArdhaVyanjana)
+                if (AdeshaProneVyanjanagalu.Contains(purvantyaVyanjana) && poorvapada.ArdhaVyanjana)
                 {
                     _sandhiHesaru = "ಜಶ್ತ್ವ ಸಂಧಿ";
-                    return 9;
+                    return SandhiVidha.JashthvaSandhi;
                 }
                
             }
-            return 0;
+            return SandhiVidha.None;
         }
         /// <summary>
         /// Returns the second vowel's sign, so the elided form keeps only the second vowel. For
@@ -701,10 +696,7 @@ namespace ವ್ಯಾಕರಣ
         /// </summary>
         private char LopaSandhi(char PoorvaSwara, char UttaraSwara)
         {
-            char hrasvaSwaraaffields = '\0';
-            hrasvaSwaraaffields = UttaraSwara;
-
-            return SwaraMap[hrasvaSwaraaffields];
+            return SwaraMap[UttaraSwara];
 
         }
         /// <summary>
