@@ -24,8 +24,7 @@ namespace ವ್ಯಾಕರಣ
         private string AlankaradaVidha(string paada)
         {
             //Assume it to be shabda Alankara
-            string alankaraVidha = "ಶಬ್ದಾಲಂಕಾರ";
-            return alankaraVidha;
+            return "ಶಬ್ದಾಲಂಕಾರ";
 
         }
         private string ಅರ್ಥಾಲಂಕಾರದವಿಧ()

@@ -338,7 +338,6 @@ namespace ಛಂಧಸ್ಸು
         {
             int i = 0;
             int j = 0;
-            int PadyaNdx = 0;
             int PaadaMatreCount0 = 0;
             int PaadaMatreCountNeeded = 0;
             int matrecount = 0;
@@ -387,7 +386,7 @@ namespace ಛಂಧಸ್ಸು
                             var nxtak = paada[ndx + 1];
                             if (nxtak.IsArdhaVyanjana) nxtak.IsGanadaKoneyakshara = true;
                             else
-                                ak.IsGanadaKoneyakshara = true; ;
+                                ak.IsGanadaKoneyakshara = true;
 
                         }
                         PaadaMatreCount0++;
@@ -407,8 +406,6 @@ namespace ಛಂಧಸ್ಸು
 
                 }
 
-                // PadyaNdx is counted but not read here.
-                PadyaNdx++;
                 j++;
                 if (j >= PaadaMatreSwarropa.GetLength(0))
                 {
@@ -464,7 +461,7 @@ namespace ಛಂಧಸ್ಸು
                         {
                             if (Matregalu.Substring(0, 2) != "∪∪" || Matregalu.Length < (BrahmaGana + 1))
                             {
-                                IsValid = false; ; return IsValid;
+                                IsValid = false; return IsValid;
                             }
                             else
                             {
@@ -518,7 +515,7 @@ namespace ಛಂಧಸ್ಸು
                         {
                             if (Matregalu.Substring(0, 2) != "∪∪" || Matregalu.Length < (VishnuGana + 1))
                             {
-                                IsValid = false; ; return IsValid;
+                                IsValid = false; return IsValid;
                             }
                             else
                             {
@@ -576,7 +573,7 @@ namespace ಛಂಧಸ್ಸು
                         {
                             if (Matregalu.Substring(0, 2) != "∪∪" || Matregalu.Length < (RudraGana + 1))
                             {
-                                IsValid = false; ; return IsValid;
+                                IsValid = false; return IsValid;
                             }
                             else
                             {

@@ -85,8 +85,6 @@ namespace ಛಂಧಸ್ಸು
                 IsShatpadi = true;
             }
 
-            aksharaMatregalu = new List<string>();
-
             string ChandassuHesaru = null;
             bool verification = true;
 
@@ -277,9 +275,7 @@ namespace ಛಂಧಸ್ಸು
                 if (!String.IsNullOrEmpty(LineSplitText[cnt].Trim()))
                 {
 
-                    List<String> SplitPada = new List<string>();
-
-                    SplitPada = Akshara.SplitPada(LineSplitText[cnt]);
+                    List<String> SplitPada = Akshara.SplitPada(LineSplitText[cnt]);
                     foreach (String item in SplitPada)
                     {
                         Paade.Add(new Akshara(item));
@@ -550,8 +546,6 @@ namespace ಛಂಧಸ್ಸು
             {
                 return " ";
             }
-            string samyuktakshara = akshara.Samyuktakshara;
-
             string Matre = akshara.Matre.ToString();
             if (akshara.HasSucceedingSpace)
             {

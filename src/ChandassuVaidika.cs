@@ -70,11 +70,7 @@ namespace ಛಂಧಸ್ಸು
             }
 
 
-            aksharaMatregalu = new List<string>();
-
-            string ChandassuHesaru = null;
-
-            ChandassuHesaru = getvaidikaChandassuHesaru(LineSplitText, Padya);
+            string ChandassuHesaru = getvaidikaChandassuHesaru(LineSplitText, Padya);
             
             aksharaMatregalu.Add("===============ವಿಶ್ಲೇಷಣೆ========================");
             if (ChandassuHesaru != null)
@@ -158,9 +154,7 @@ namespace ಛಂಧಸ್ಸು
                 if (!String.IsNullOrEmpty(LineSplitText[cnt].Trim()))
                 {
 
-                    List<String> SplitPada = new List<string>();
-
-                    SplitPada = Akshara.SplitPada(LineSplitText[cnt]);
+                    List<String> SplitPada = Akshara.SplitPada(LineSplitText[cnt]);
                     foreach (String item in SplitPada)
                     {
                         Paade.Add(new Akshara(item));
@@ -346,8 +340,6 @@ namespace ಛಂಧಸ್ಸು
             {
                 return "  ";
             }
-            string samyuktakshara = akshara.Samyuktakshara;
-
             string Matre = akshara.Matre.ToString();
             if (akshara.HasSucceedingSpace)
             {

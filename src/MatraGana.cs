@@ -1034,7 +1034,6 @@ namespace ಛಂಧಸ್ಸು
                         strMatraGanaMadhari = ValidateMatraVarnaAryePrabeddhaNalkuPaada(Padya);
                     break;
                 case 6:
-                    int ndx = 0;
                     // The last syllable of lines 3 and 6 is counted long. All shatpadi tables
                     // except UddandaShatpadi close those rows with a 2-matra foot, so a final
                     // laghu would leave 1 matra and fail the split. The Akshara inside Padya is
@@ -1049,14 +1048,13 @@ namespace ಛಂಧಸ್ಸು
                             strPaadaAksharaGanaLakshana += varna.Matre.ToString();
                         GanaSamuha[2] = strPaadaAksharaGanaLakshana;
                     }
-                    ndx = 5;
-                    if (GanaSamuha[ndx].EndsWith("∪"))
+                    if (GanaSamuha[5].EndsWith("∪"))
                     {
                         Padya[5][Padya[5].Count - 1].Matre = '_';
                         strPaadaAksharaGanaLakshana = "";
                         foreach (Akshara varna in Padya[5])
                             strPaadaAksharaGanaLakshana += varna.Matre.ToString();
-                        GanaSamuha[ndx] = strPaadaAksharaGanaLakshana;
+                        GanaSamuha[5] = strPaadaAksharaGanaLakshana;
                     }
                     strMatraGanaMadhari = ShatpadiVidha();
                     break;
@@ -1330,12 +1328,10 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private string ValidatePaddathiKadavaka(List<List<Akshara>> Padya)
         {
-            string PaddathiPaaraMadhari = null;
-            PaddathiPaaraMadhari = AryeMatraVidha("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", ಪದ್ಧತಿ, ನಿಯಮ_ಪದ್ಧತಿ, ಯತಿನಿಯಮ_ಪದ್ಧತಿ, Padya);
+            string PaddathiPaaraMadhari = AryeMatraVidha("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", ಪದ್ಧತಿ, ನಿಯಮ_ಪದ್ಧತಿ, ಯತಿನಿಯಮ_ಪದ್ಧತಿ, Padya);
             if (PaddathiPaaraMadhari != null)
             {
-                bool flag = ValidatePrasa("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", Padya);
-                if (flag)
+                if (ValidatePrasa("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", Padya))
                     return $"ಕಡವಕ :{PaddathiPaaraMadhari}";
                 else
                     PaddathiPaaraMadhari = null;
@@ -1344,8 +1340,7 @@ namespace ಛಂಧಸ್ಸು
             PaddathiPaaraMadhari = AryeMatraVidha("ಪಾದಕುಲಕ", ಪಾದಕುಲಕ, ನಿಯಮ_ಪಾದಕುಲಕ, ಯತಿನಿಯಮ_ಪಾದಕುಲಕ, Padya);
             if (PaddathiPaaraMadhari != null)
             {
-                bool flag = ValidatePrasa("ಪಾದಕುಲಕ", Padya);
-                if (flag)
+                if (ValidatePrasa("ಪಾದಕುಲಕ", Padya))
                     return $"ಕಡವಕ :{PaddathiPaaraMadhari}";
                 else
                     PaddathiPaaraMadhari = null;
@@ -1354,8 +1349,7 @@ namespace ಛಂಧಸ್ಸು
             PaddathiPaaraMadhari = AryeMatraVidha("ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ", ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ, ನಿಯಮ_ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ, ಯತಿನಿಯಮ_ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ, Padya);
             if (PaddathiPaaraMadhari != null)
             {
-                bool flag = ValidatePrasa("ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ", Padya);
-                if (flag)
+                if (ValidatePrasa("ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ", Padya))
                     return $"ಕಡವಕ :{PaddathiPaaraMadhari}";
                 else
                     PaddathiPaaraMadhari = null;
@@ -1371,9 +1365,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private string ValidateMatraVarnaAryePrabeddha(List<List<Akshara>> Padya)
         {
-            string strMatraGanaMadhari = null;
-
-            strMatraGanaMadhari = AryeMatraVidha("ಆರ್ಯೆ", ಆರ್ಯೆ, ನಿಯಮ_ಆರ್ಯೆ, ಯತಿನಿಯಮ_ಆರ್ಯೆ, Padya);
+            string strMatraGanaMadhari = AryeMatraVidha("ಆರ್ಯೆ", ಆರ್ಯೆ, ನಿಯಮ_ಆರ್ಯೆ, ಯತಿನಿಯಮ_ಆರ್ಯೆ, Padya);
             if (strMatraGanaMadhari != null) return strMatraGanaMadhari;
 
             strMatraGanaMadhari = AryeMatraVidha("ಗೀತಿ", ಗೀತಿ, ನಿಯಮ_ಗೀತಿ, ಯತಿನಿಯಮ_ಗೀತಿ, Padya);
@@ -1415,9 +1407,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private string ValidateMatraVarnaAryePrabeddhaNalkuPaada(List<List<Akshara>> Padya)
         {
-            string strMatraGanaMadhari = null;
-
-            strMatraGanaMadhari = AryeMatraVidha("ಸಂಕೀರ್ಣಕ (ಕಂದ+ಆರ್ಯೆ): 4 ಪಾದ", ಸಂಕೀರ್ಣಕ_32_32_4, ನಿಯಮ_ಸಂಕೀರ್ಣಕ_32_32_4, ಯತಿನಿಯಮ_ಸಂಕೀರ್ಣಕ_32_32_4, Padya);
+            string strMatraGanaMadhari = AryeMatraVidha("ಸಂಕೀರ್ಣಕ (ಕಂದ+ಆರ್ಯೆ): 4 ಪಾದ", ಸಂಕೀರ್ಣಕ_32_32_4, ನಿಯಮ_ಸಂಕೀರ್ಣಕ_32_32_4, ಯತಿನಿಯಮ_ಸಂಕೀರ್ಣಕ_32_32_4, Padya);
             if (strMatraGanaMadhari != null) return strMatraGanaMadhari;
 
             // ಕಂದ comes before the other 12/20 tables, ಸ್ಕಂಧಕ_4 and ಆರ್ಯಾಗೀತಿ_4, so those see only
@@ -1454,8 +1444,7 @@ namespace ಛಂಧಸ್ಸು
             strMatraGanaMadhari = AryeMatraVidha("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", ಪದ್ಧತಿ, ನಿಯಮ_ಪದ್ಧತಿ, ಯತಿನಿಯಮ_ಪದ್ಧತಿ, Padya);
             if (strMatraGanaMadhari != null)
             {
-                bool flag = ValidatePrasa("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", Padya);
-                if (flag)
+                if (ValidatePrasa("ಪದ್ಧತಿ/ಪದ್ಧಳಿ", Padya))
                     return strMatraGanaMadhari;
                 strMatraGanaMadhari = null;
             }
@@ -1524,8 +1513,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private string ValidateMatraVarnaVrutta(List<List<Akshara>> Padya)
         {
-            string strMatraGanaMadhari = null;
-            strMatraGanaMadhari = MatraVarnaVidha("ಉತ್ಸಾಹವೃತ್ತ", ಉತ್ಸಾಹವೃತ್ತ, ನಿಯಮ_ಉತ್ಸಾಹವೃತ್ತ, ಯತಿನಿಯಮ_ಉತ್ಸಾಹವೃತ್ತ, Padya);
+            string strMatraGanaMadhari = MatraVarnaVidha("ಉತ್ಸಾಹವೃತ್ತ", ಉತ್ಸಾಹವೃತ್ತ, ನಿಯಮ_ಉತ್ಸಾಹವೃತ್ತ, ಯತಿನಿಯಮ_ಉತ್ಸಾಹವೃತ್ತ, Padya);
             if (strMatraGanaMadhari != null) return strMatraGanaMadhari;
 
             strMatraGanaMadhari = MatraVarnaVidha("ಲಯೋತ್ತರವೃತ್ತ", ಲಯೋತ್ತರವೃತ್ತ, ನಿಯಮ_ಲಯೋತ್ತರವೃತ್ತ, ಯತಿನಿಯಮ_ಲಯೋತ್ತರವೃತ್ತ, Padya);
@@ -1832,7 +1820,6 @@ namespace ಛಂಧಸ್ಸು
         private string TripadiMatraVidha()
         {
             string MatraGanaMadhari = "ಮಾತ್ರಾಗಣಾತ್ಮಕ ತ್ರಿಪದಿ";
-            int MatraCount = CountMatreKaala(GanaSamuha[0]);
             if (ValidateMatraGana(Tripadi))
                 return MatraGanaMadhari;
             return null;
@@ -1877,7 +1864,6 @@ namespace ಛಂಧಸ್ಸು
         private string ValidateDavalaMatraVidha(Dictionary<string, int[,]> DictMatraGanagalu)
         {
             string MatraGanaMadhari = null;
-            int MatraCount = CountMatreKaala(GanaSamuha[0]);
             foreach (string key in DictMatraGanagalu.Keys)
                 if (ValidateMatraGana(DictMatraGanagalu[key]))
                 {
@@ -2156,8 +2142,7 @@ namespace ಛಂಧಸ್ಸು
                     {
                         if (Alternatives[i].StartsWith("^"))
                         {
-                            string modifiedStr = (Alternatives[i]).Substring(1);
-                            GanaOrg = getAksharaGana(modifiedStr, MatreCount);
+                            GanaOrg = getAksharaGana(Alternatives[i].Substring(1), MatreCount);
                             if (Gana != GanaOrg)
                                 continue;
                             else
@@ -2168,8 +2153,7 @@ namespace ಛಂಧಸ್ಸು
                         }
                         else
                         {
-                            String modifiedStr = (Alternatives[i]);
-                            GanaOrg = getAksharaGana(modifiedStr, MatreCount);
+                            GanaOrg = getAksharaGana(Alternatives[i], MatreCount);
                             if (Gana != GanaOrg)
                                 IsValid = false;
                             else
@@ -2213,9 +2197,7 @@ namespace ಛಂಧಸ್ಸು
                         }
                         else
                         {
-                            var ganaNirdesha = splitGanagale[ndx];
-                            var CombinedGana = getAksharaGana(ganaNirdesha, MatreCount);
-                            aggregatedMatre += CombinedGana;
+                            aggregatedMatre += getAksharaGana(splitGanagale[ndx], MatreCount);
                         }
                     }
                     if (Gana != aggregatedMatre)
@@ -2226,8 +2208,7 @@ namespace ಛಂಧಸ್ಸು
                     // A standalone "^X" looks X up in AksharaGanaDict directly, so X must be a key
                     // there. ಸರ್ವಲಘು and ಸರ್ವಗುರು are expanded only inside the "/" form or in a
                     // plain rule.
-                    string modifiedStr = GanaNiyama.Substring(1);
-                    string NiyamaGana = AksharaGanaDict[modifiedStr];
+                    string NiyamaGana = AksharaGanaDict[GanaNiyama.Substring(1)];
                     if (Gana == NiyamaGana)
                         IsValid = false;
                 }
@@ -2256,8 +2237,6 @@ namespace ಛಂಧಸ್ಸು
                     // offset within the foot, is acted on. It applies only when the foot just
                     // split was all laghu. A non-numeric third field leaves the foot accepted.
                     var Values = GanaYatiNiyama.Split('/');
-                    var type = Values[0];
-                    var position = Values[1];
                     if (int.TryParse(Values[2], out int count))
                         if (IsSarvaLaghu)
                         {
@@ -2347,7 +2326,6 @@ namespace ಛಂಧಸ್ಸು
                 // guru over the boundary, fails the line.
                 if (ulidaMatraCount == 0)
                 {
-                    var nirdishtaMatregalu = Matregalu.Substring(0, ndx);
                     var remainingMatregalu = Matregalu.Substring(ndx);
                     flag = validateShatpadi(remainingMatregalu, PaadaMatreSwarropa, RowNdx, position + 1);
                     if (!flag)

@@ -30,7 +30,6 @@ namespace ವ್ಯಾಕರಣ
         private string CharanaSelect()
         {
             Word.Application app = Globals.ThisAddIn.Application;
-            Word.Document doc = Globals.ThisAddIn.Application.ActiveDocument;
             string charana = string.Empty;
 
             Word.Selection selection = app.Selection;
@@ -45,7 +44,7 @@ namespace ವ್ಯಾಕರಣ
                     int ReplaceStart = charana.LastIndexOf(ReplaceTxt);
                     if (ReplaceStart != -1)
                     {
-                        charana = charana.Remove(ReplaceStart, ReplaceTxt.Length).Insert(ReplaceStart, "");
+                        charana = charana.Remove(ReplaceStart, ReplaceTxt.Length);
                     }
                 }
             }
@@ -162,7 +161,6 @@ namespace ವ್ಯಾಕರಣ
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < charanalu.Length; i++)
             {
-                List<string> Aksharagalu = new List<string>();
                 foreach (string Akshara in Akshara.SplitPada(charanalu[i]))
                 {
                     sb.Append(Akshara + " ");
@@ -448,7 +446,6 @@ namespace ವ್ಯಾಕರಣ
         /// </summary>
         public void CleanVishleshane()
         {
-            Word.Application app = Globals.ThisAddIn.Application;
             Word.Document doc = Globals.ThisAddIn.Application.ActiveDocument;
 
             Word.Range a;

@@ -77,7 +77,6 @@ namespace ವ್ಯಾಕರಣ
                     else if (Ak.IsArdhaVyanjana)
                     {
                         // A half consonant adds no time. It only sets the flag.
-                        _KaalaMatre = _KaalaMatre;
                         _ArdhaVyanjana = true;
                     }
                     else

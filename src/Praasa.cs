@@ -87,8 +87,7 @@ namespace ಛಂಧಸ್ಸು
                 {
 
 
-                    List<String> SplittedAkshara = new List<String>();
-                    SplittedAkshara = Akshara.SplitPada(Padagalu[line]);
+                    List<String> SplittedAkshara = Akshara.SplitPada(Padagalu[line]);
                     PadyaAkshara = new List<Akshara>();
                     foreach (string item in SplittedAkshara)
                     {
@@ -99,8 +98,7 @@ namespace ಛಂಧಸ್ಸು
             }
             if (PadyaSamputa.Count == 0)
                 return null;
-            Praasa Praasa = new Praasa();
-            string[] PrasaFinalResult = Praasa.PrasaGurutu(PadyaSamputa);
+            string[] PrasaFinalResult = PrasaGurutu(PadyaSamputa);
             AksharaWiseQuantity.Add("===============ವಿಶ್ಲೇಷಣೆ========================");
             AksharaWiseQuantity.Add(PrasaFinalResult[0]);
             AksharaWiseQuantity.Add(PrasaFinalResult[1]);
@@ -281,21 +279,20 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool VyanjanaGumpuParikshe(string eeginaPrasa, string HindinaPrasaVyanjana, string AdyaksharadaKoneyaOttakshara = "")
         {
-            bool status = true;
             char[] ShaKaraGalu = new char[] { 'ಶ', 'ಷ', 'ಸ' };
             if (eeginaPrasa == HindinaPrasaVyanjana)
-                return status;
+                return true;
             else if (eeginaPrasa.Length != HindinaPrasaVyanjana.Length)
-                return !status;
+                return false;
 
             else if (ShaKaraGalu.Contains(eeginaPrasa[0]) && ShaKaraGalu.Contains(HindinaPrasaVyanjana[0]))
-                return status;
+                return true;
             else if (VyanjanaMap.ContainsKey(HindinaPrasaVyanjana[0]) && eeginaPrasa[0] == VyanjanaMap[HindinaPrasaVyanjana[0]])
-                return status;
+                return true;
             else if (AdyaksharadaKoneyaOttakshara == HindinaPrasaVyanjana)
-                return status;
+                return true;
             else
-                return !status;
+                return false;
         }
 
         /// <summary>

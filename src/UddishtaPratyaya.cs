@@ -42,9 +42,7 @@ namespace ಛಂಧಸ್ಸು
         {
             string tempStr = "";
             Int64 krmSankye = 0;
-            string pra = prastara;
-
-            foreach (char ch in pra)
+            foreach (char ch in prastara)
             {
                 if (ch == '_')
                     tempStr = "0" + tempStr;

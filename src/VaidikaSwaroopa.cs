@@ -186,9 +186,6 @@ namespace ವ್ಯಾಕರಣ
         {
             string Chandassu = null;
 
-            List<string> ChandassuNiyamagalu = new List<string>();
-            int total = Padya.Count;
-
             //ಚನ್ದಸ್ಸು 
 
             foreach (string s in DictVaidikaVrittagalu.Keys) {
@@ -209,7 +206,6 @@ namespace ವ್ಯಾಕರಣ
         /// </summary>
         public string  VaidikaGanaLakshanaNiyama(List<List<Akshara>> Padya, string Chandassu) {
 
-            List<string> ChandassuNiyamagalu = new List<string>();
             bool AksharaMatch = true, NiyamaMatch=true;
 
             int[] Niyama = DictVaidikaVrittagalu[Chandassu];
@@ -363,8 +359,7 @@ namespace ವ್ಯಾಕರಣ
         /// </summary>
         private int getAksharaCount(List<Akshara> paada)
         {
-            int AksharaCount;
-            AksharaCount = paada.Count;
+            int AksharaCount = paada.Count;
 
             foreach (Akshara Akshara in paada)
             {
@@ -527,7 +522,6 @@ namespace ವ್ಯಾಕರಣ
             bool NiyamaMatchedOrNot = true;
 
             int RowNdx = 0;
-            Niyama.GetLength(1);
 
             string Matregalu;
             foreach (List<Akshara> Paada in Padya)
@@ -591,8 +585,6 @@ namespace ವ್ಯಾಕರಣ
 
             bool MatchOrNot = true;
 
-            int MatregaluLen = Matregalu.Length;
-
             if (string.IsNullOrEmpty(Matregalu) && position >= Niyama.GetLength(1))
             {
                 return MatchOrNot;
@@ -652,8 +644,6 @@ namespace ವ್ಯಾಕರಣ
         private bool validateVaidikaSamaNiyama(string Matregalu, int position, string[] Niyama, List<Akshara> Paada)
         {
             bool MatchOrNot = true;
-
-            int MatregaluLen = Matregalu.Length;
 
             if (string.IsNullOrEmpty(Matregalu) && position >= Niyama.Length)
             {
@@ -734,8 +724,7 @@ namespace ವ್ಯಾಕರಣ
 
                         if (OrGanaSplitted[i1].StartsWith("^"))
                         {
-                            string GanaNiyama1 = OrGanaSplitted[i1].Substring(1);
-                            Ganaa = getAksharaGana(GanaNiyama1, MatreCount);
+                            Ganaa = getAksharaGana(OrGanaSplitted[i1].Substring(1), MatreCount);
                             if (Gana == Ganaa)
                             {
                                 NiyamaMatch = false;
@@ -743,8 +732,7 @@ namespace ವ್ಯಾಕರಣ
                             }
                             continue;
                         }
-                        string GanaNiyama2 = OrGanaSplitted[i1];
-                        Ganaa = getAksharaGana(GanaNiyama2, MatreCount);
+                        Ganaa = getAksharaGana(OrGanaSplitted[i1], MatreCount);
                         if (Gana != Ganaa)
                         {
                             NiyamaMatch = false;
@@ -786,8 +774,7 @@ namespace ವ್ಯಾಕರಣ
                         }
                         else
                         {
-                            string AndGanaSplitted2 = AndGanaSplitted[i];
-                            string Ganaa = getAksharaGana(AndGanaSplitted2, MatreCount);
+                            string Ganaa = getAksharaGana(AndGanaSplitted[i], MatreCount);
                             TempGana += Ganaa;
                         }
                     }
@@ -800,8 +787,7 @@ namespace ವ್ಯಾಕರಣ
                 else if (GanaNiyama.StartsWith("^"))
                 {
                     //not operation
-                    string GanaNiyama1 = GanaNiyama.Substring(1);
-                    string Ganaa = AksharaGanaDict[GanaNiyama1];
+                    string Ganaa = AksharaGanaDict[GanaNiyama.Substring(1)];
                     if (Gana == Ganaa)
                     {
                         NiyamaMatch = false;

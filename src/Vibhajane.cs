@@ -288,11 +288,9 @@ namespace ವ್ಯಾಕರಣ
 
                 found_Suchipata = nextAkshara.Samyuktakshara;
 
-                char u = nextAkshara.MoolaSwara;
-
                 // Replaces the whole glide akshara with its bare vowel. For example, a suffix
                 // starting ವು becomes one starting ಉ.
-                Ottudada_Pada = u + Pratyaya.Substring(found_Suchipata.Length);
+                Ottudada_Pada = nextAkshara.MoolaSwara + Pratyaya.Substring(found_Suchipata.Length);
 
                 suchipathaSolution = Sandhis.Sandhisu(moolaPadada, Ottudada_Pada, selectedLanguage,
                 false, true);
@@ -565,8 +563,7 @@ namespace ವ್ಯಾಕರಣ
                     Dictionary<char, char> compatible = new Dictionary<char, char>()
                         { { 'ಗ', 'ಕ' }, { 'ಜ', 'ಚ' }, { 'ಡ', 'ಟ' }, { 'ದ', 'ತ' }, { 'ಬ', 'ಪ' }, { '\0', '\0' } };
 
-                    string OttudadaPatthi = moolaPadada;
-                    biditadada = OttudadaPatthi + compatible[nextAkshara.VarnaMaale]+'್';
+                    biditadada = moolaPadada + compatible[nextAkshara.VarnaMaale]+'್';
 
                     if (nextAkshara.IsAnuswara)
                     {
@@ -614,8 +611,7 @@ namespace ವ್ಯಾಕರಣ
                 Dictionary<char, char> compatible = new Dictionary<char, char>()
                         { { 'ಙ', 'ಕ' }, { 'ಞ', 'ಚ' }, { 'ಣ', 'ಟ' }, { 'ನ', 'ತ' }, { 'ಮ', 'ಪ' }, { '\0', '\0' } };
 
-                string OttudadaPatthi = moolaPadada;
-                biditadada = OttudadaPatthi + compatible[nextAkshara.VarnaMaale]+'್';
+                biditadada = moolaPadada + compatible[nextAkshara.VarnaMaale]+'್';
 
                 // Substring(2) drops the nasal and its virama. The remainder must begin with
                 // another nasal, so only doubled nasals match.
