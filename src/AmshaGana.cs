@@ -337,8 +337,8 @@ namespace ಛಂಧಸ್ಸು
         private void AppendAmshaGana(string[,] PaadaMatreSwarropa, List<List<Akshara>> Padya)
         {
             int i = 0;
-            int j = 0;
-            int PaadaMatreCount0 = 0;
+            int RowNdx = 0;
+            int ColumnNdx = 0;
             int PaadaMatreCountNeeded = 0;
             int matrecount = 0;
             char mchar;
@@ -346,12 +346,12 @@ namespace ಛಂಧಸ್ಸು
 
             foreach (var paada in Padya)
             {
-                PaadaMatreCount0 = 0;
+                ColumnNdx = 0;
                 PaadaMatreCountNeeded = 0;
                 matrecount = 0;
                 IsStartChar = true;
                 i = 0;
-                var gana = PaadaMatreSwarropa[j, PaadaMatreCount0];
+                var gana = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                 // Group sizes are 2, 3 or 4 marks, or 1 for a single mark. Any other name,
                 // including null or an empty cell, gives 100, which a line never reaches, so no
                 // more ends are flagged on that line.
@@ -389,15 +389,15 @@ namespace ಛಂಧಸ್ಸು
                                 ak.IsGanadaKoneyakshara = true;
 
                         }
-                        PaadaMatreCount0++;
+                        ColumnNdx++;
                         matrecount = 0;
                         IsStartChar = true;
 
                         // Past the last column the previous group name is kept, so the same size
                         // repeats for any leftover syllables.
-                        if (PaadaMatreCount0 < PaadaMatreSwarropa.GetLength(1))
+                        if (ColumnNdx < PaadaMatreSwarropa.GetLength(1))
                         {
-                            gana = PaadaMatreSwarropa[j, PaadaMatreCount0];
+                            gana = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                         }
 
                         PaadaMatreCountNeeded = gana == "ಬ್ರಹ್ಮ" ? BrahmaGana : (gana == "ವಿಷ್ಣು" ? VishnuGana : (gana == "ರುದ್ರ" ? RudraGana : (gana == "ಗುರು" ? 1 : (gana == "ಲಘು" ? 1 : 100))));
@@ -406,10 +406,10 @@ namespace ಛಂಧಸ್ಸು
 
                 }
 
-                j++;
-                if (j >= PaadaMatreSwarropa.GetLength(0))
+                RowNdx++;
+                if (RowNdx >= PaadaMatreSwarropa.GetLength(0))
                 {
-                    j = 0;
+                    RowNdx = 0;
                 }
 
                 

@@ -1076,7 +1076,7 @@ namespace ಛಂಧಸ್ಸು
                     case 4:
                     case 6:
                     case 8:
-                        strMatraGanaMadhari = DhavalaMatraVidhaint(GanaSamuha.Count);
+                        strMatraGanaMadhari = DhavalaMatraVidha(GanaSamuha.Count);
                         break;
                 }
             if (strMatraGanaMadhari == null)
@@ -1249,7 +1249,7 @@ namespace ಛಂಧಸ್ಸು
 
         private bool IsRagale()
         {
-            bool flag = false;
+            bool IsValid = false;
             int matreCount = 0;
             int prevRagaleLength = 0;
 
@@ -1261,15 +1261,15 @@ namespace ಛಂಧಸ್ಸು
                 else
                 {
                     if (matreCount == prevRagaleLength)
-                        flag = true;
+                        IsValid = true;
                     else
                     {
-                        flag = false;
+                        IsValid = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return IsValid;
         }
 
         /// <summary>
@@ -1681,7 +1681,7 @@ namespace ಛಂಧಸ್ಸು
             int prevMatraCount = 0;
             string MatregaluMattuSthana;
             string MatreNiyamaguLakshana;
-            string kadavaTypeGanaNiyama;
+            string YatiNiyamaguLakshana;
             foreach (var Paada in Padya)
             {
                 MatregaluMattuSthana = GanaSamuha[chRow];
@@ -1696,7 +1696,7 @@ namespace ಛಂಧಸ್ಸು
                 {
                     ulidaAkshara = Swaroopa[chCol];
                     MatreNiyamaguLakshana = Niyama[chCol];
-                    kadavaTypeGanaNiyama = YatiNiyama[chCol];
+                    YatiNiyamaguLakshana = YatiNiyama[chCol];
                     matreKaala = CountMatreKaala(MatregaluMattuSthana);
                     if (matreKaala >= ulidaAkshara)
                     {
@@ -1730,7 +1730,7 @@ namespace ಛಂಧಸ್ಸು
                             Validity = false;
                             break;
                         }
-                        if (!ValidateYatiNiyama(kadavaTypeGanaNiyama, PaadaMatregaluLength, Paada))
+                        if (!ValidateYatiNiyama(YatiNiyamaguLakshana, PaadaMatregaluLength, Paada))
                         {
                             Validity = false;
                             break;
@@ -1769,18 +1769,18 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool ValidatePrasa(string GanadaVidha, List<List<Akshara>> Padya)
         {
-            bool flag = false;
+            bool IsValid = false;
             if (GanadaVidha == "ಪದ್ಧತಿ/ಪದ್ಧಳಿ" || GanadaVidha == "ಪಾದಕುಲಕ" || GanadaVidha == "ಮಾಗಧ_ಪ್ರತ್ಯಧಿಕಾ")
             {
                 for (int i = 0; i < Padya.Count; i += 2)
                 {
                     var PaadaYugma = Padya.GetRange(i, 2);
-                    flag = IsPrasaValidated("ಅಂತ್ಯಪ್ರಾಸ", PaadaYugma);
-                    if (!flag)
+                    IsValid = IsPrasaValidated("ಅಂತ್ಯಪ್ರಾಸ", PaadaYugma);
+                    if (!IsValid)
                         break;
                 }
             }
-            return flag;
+            return IsValid;
         }
 
         private string AryeMatraVidha(string VidhadaHesaru, int[,] Swaroopa, string[,] Niyama, string[,] YatiNiyama, List<List<Akshara>> Padya)
@@ -1796,23 +1796,23 @@ namespace ಛಂಧಸ್ಸು
         private string ChoupadiMatraVidha(int PaadaCount)
         {
             string MatraGanaMadhari = "ಚೌಪದಿ";
-            bool flag = false;
+            bool IsValid = false;
             if (PaadaCount == 2)
             {
                 MatraGanaMadhari = "ಅರ್ಧಚೌಪದಿ";
-                flag = ValidateMatraGana(ಅರ್ಧಚೌಪದಿ);
+                IsValid = ValidateMatraGana(ಅರ್ಧಚೌಪದಿ);
             }
             else
             {
                 MatraGanaMadhari = "ಚೌಪದಿ";
-                flag = ValidateMatraGana(ಚೌಪದಿ);
-                if (flag == false)
+                IsValid = ValidateMatraGana(ಚೌಪದಿ);
+                if (IsValid == false)
                 {
                     MatraGanaMadhari = "ವಿಷಮಚೌಪದಿ";
-                    flag = ValidateMatraGana(ವಿಷಮಚೌಪದಿ);
+                    IsValid = ValidateMatraGana(ವಿಷಮಚೌಪದಿ);
                 }
             }
-            if (flag)
+            if (IsValid)
                 return MatraGanaMadhari;
             return null;
         }
@@ -1825,11 +1825,11 @@ namespace ಛಂಧಸ್ಸು
             return null;
         }
 
-        private string DhavalaMatraVidhaint(int AksharaCount)
+        private string DhavalaMatraVidha(int PaadaCount)
         {
             string MatraGanaMadhari = null;
             Dictionary<string, int[,]> DictMatraGanagalu;
-            switch (AksharaCount)
+            switch (PaadaCount)
             {
                 case 4:
                     DictMatraGanagalu = new Dictionary<string, int[,]> {
@@ -1881,18 +1881,18 @@ namespace ಛಂಧಸ್ಸು
         private string RagaleMatraVidha()
         {
             var MatraGanaMadhari = string.Empty;
-            var flag = false;
+            var IsValid = false;
             var matreCount = CountMatreKaala(GanaSamuha[0]);
             switch (matreCount)
             {
                 case 12:
-                    flag = ValidateRagale(UtsahaRagale1);
-                    if (flag)
+                    IsValid = ValidateRagale(UtsahaRagale1);
+                    if (IsValid)
                         MatraGanaMadhari = "ಉತ್ಸಾಹ ರಗಳೆ";
                     break;
                 case 24:
-                    flag = ValidateRagale(UtsahaRagale2);
-                    if (flag)
+                    IsValid = ValidateRagale(UtsahaRagale2);
+                    if (IsValid)
                     {
                         MatraGanaMadhari = "ಉತ್ಸಾಹ ರಗಳೆ";
                         // UpdateGanaMadhari gets only the shared name "ಉತ್ಸಾಹ ರಗಳೆ", so this flag
@@ -1901,20 +1901,20 @@ namespace ಛಂಧಸ್ಸು
                     }
                     break;
                 case 16:
-                    flag = ValidateRagale(MandaneelaRagale);
-                    if (flag)
+                    IsValid = ValidateRagale(MandaneelaRagale);
+                    if (IsValid)
                         MatraGanaMadhari = "ಮಂದಾನಿಲ ರಗಳೆ";
                     break;
                 case 20:
-                    flag = ValidateRagale(LalitaRagale);
-                    if (flag)
+                    IsValid = ValidateRagale(LalitaRagale);
+                    if (IsValid)
                         MatraGanaMadhari = "ಲಲಿತ ರಗಳೆ";
                     break;
                 default:
-                    flag = false;
+                    IsValid = false;
                     break;
             }
-            if (flag)
+            if (IsValid)
                 return MatraGanaMadhari;
             return null;
         }
@@ -1926,44 +1926,44 @@ namespace ಛಂಧಸ್ಸು
         private string ShatpadiVidha()
         {
             string MatraGanaMadhari = "";
-            bool Flag = false;
+            bool IsValid = false;
             switch (CountMatreKaala(GanaSamuha[0]))
             {
                 case 8:
                     MatraGanaMadhari = "ಶರ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(SharaShatpadi);
+                    IsValid = ValidateMatraGana(SharaShatpadi);
                     break;
                 case 10:
                     MatraGanaMadhari = "ಕುಸುಮ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(KusumaShatpadi);
+                    IsValid = ValidateMatraGana(KusumaShatpadi);
                     break;
                 case 12:
                     MatraGanaMadhari = "ಭೋಗ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(BhogaShatpadi);
+                    IsValid = ValidateMatraGana(BhogaShatpadi);
                     break;
                 case 14:
                     MatraGanaMadhari = "ಭಾಮಿನಿ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(BhaminiShatpadi);
+                    IsValid = ValidateMatraGana(BhaminiShatpadi);
                     break;
                 case 16:
                     MatraGanaMadhari = "ಪರಿವರ್ಧಿನಿ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(ParivardhiniShatpadi);
+                    IsValid = ValidateMatraGana(ParivardhiniShatpadi);
                     break;
                 case 20:
                     MatraGanaMadhari = "ವಾರ್ಧಕ ಷಟ್ಪದಿ";
-                    Flag = ValidateMatraGana(VardhakaShatpadi);
-                    if (Flag == false)
+                    IsValid = ValidateMatraGana(VardhakaShatpadi);
+                    if (IsValid == false)
                     {
                         MatraGanaMadhari = "ಉದ್ದಂಡ ಷಟ್ಪದಿ";
-                        Flag = ValidateMatraGana(UddandaShatpadi);
+                        IsValid = ValidateMatraGana(UddandaShatpadi);
                     }
                     break;
                 default:
                     MatraGanaMadhari = null;
-                    Flag = false;
+                    IsValid = false;
                     break;
             }
-            if (Flag)
+            if (IsValid)
                 return MatraGanaMadhari;
             return null;
         }
@@ -1975,18 +1975,18 @@ namespace ಛಂಧಸ್ಸು
 
         private bool ValidateRagale(int[] PaadaMatreSwarropa)
         {
-            bool flag = true;
+            bool IsValid = true;
             int RowNdx = 0;
             foreach (string Matregalu in GanaSamuha)
             {
                 if (!validateShatpadi(Matregalu, PaadaMatreSwarropa, RowNdx, 0))
                 {
-                    flag = false;
+                    IsValid = false;
                     break;
                 }
                 RowNdx++;
             }
-            return flag;
+            return IsValid;
         }
 
         /// <summary>
@@ -1996,7 +1996,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool ValidateMatraGana(int[,] Swaroopa)
         {
-            bool Flag = true;
+            bool IsValid = true;
             if (GanaSamuha.Count != Swaroopa.GetLength(0))
                 return false;
             int RowNdx = 0;
@@ -2010,12 +2010,12 @@ namespace ಛಂಧಸ್ಸು
                 }
                 if (!validateShatpadi(Matregalu, PaadaMatreSwarropa, RowNdx, 0))
                 {
-                    Flag = false;
+                    IsValid = false;
                     break;
                 }
                 RowNdx++;
             }
-            return Flag;
+            return IsValid;
         }
 
         /// <summary>
@@ -2024,7 +2024,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool ValidateAryeMatraGana(int[,] Swaroopa, string[,] Niyama, string[,] YatiNiyama, List<List<Akshara>> Padya)
         {
-            bool Flag = true;
+            bool IsValid = true;
             int RowNdx = 0;
             int ColNdx = Swaroopa.GetLength(1);
             int[] PaadaMatreSwarropa = new int[ColNdx];
@@ -2038,12 +2038,12 @@ namespace ಛಂಧಸ್ಸು
                 Paada = Padya[RowNdx];
                 if (!validateVisheshaMatraGana(Matregalu, PaadaMatreSwarropa, RowNdx, 0, Niyama, YatiNiyama, Paada))
                 {
-                    Flag = false;
+                    IsValid = false;
                     break;
                 }
                 RowNdx++;
             }
-            return Flag;
+            return IsValid;
         }
 
         /// <summary>
@@ -2053,7 +2053,7 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool validateVisheshaMatraGana(string Matregalu, int[] PaadaMatreSwaroopa, int RowNdx, int position, string[,] Niyama, string[,] YatiNiyama, List<Akshara> Paada)
         {
-            bool flag = true;
+            bool IsValid = true;
             string MatreNiyamaguLakshana, YatiNiyamaguLakshana;
             int ulidaAkshara;
             string nirdishtaMatregalu;
@@ -2065,11 +2065,11 @@ namespace ಛಂಧಸ್ಸು
             // this is how the trailing zeros in the four-line tables end a short row. An exhausted
             // pattern facing a non-zero foot falls through and fails on the matra count.
             if ((Matregalu is null || Matregalu == "" || Matregalu.Length == 0) && position >= PaadaMatreSwaroopa.Length)
-                return flag;
+                return IsValid;
             else if (position >= PaadaMatreSwaroopa.Length)
-                return !flag;
+                return !IsValid;
             else if ((Matregalu is null || Matregalu == "" || Matregalu.Length == 0) && (PaadaMatreSwaroopa[position] == 0))
-                return flag;
+                return IsValid;
 
             matreKaala = CountMatreKaala(Matregalu);
             ulidaAkshara = PaadaMatreSwaroopa[position];
@@ -2107,16 +2107,16 @@ namespace ಛಂಧಸ್ಸು
                         return false;
 
                     string remainingMatregalu = Matregalu.Substring(ndx);
-                    flag = validateVisheshaMatraGana(remainingMatregalu, PaadaMatreSwaroopa, RowNdx, position + 1, Niyama, YatiNiyama, Paada);
-                    if (!flag)
+                    IsValid = validateVisheshaMatraGana(remainingMatregalu, PaadaMatreSwaroopa, RowNdx, position + 1, Niyama, YatiNiyama, Paada);
+                    if (!IsValid)
                         return false;
                 }
                 else
-                    return !flag;
+                    return !IsValid;
             }
             else
-                return !flag;
-            return flag;
+                return !IsValid;
+            return IsValid;
         }
 
         /// <summary>
@@ -2298,16 +2298,16 @@ namespace ಛಂಧಸ್ಸು
 
         private bool validateShatpadi(string Matregalu, int[] PaadaMatreSwarropa, int RowNdx, int position)
         {
-            bool flag = true;
+            bool IsValid = true;
             // Same end cases as validateVisheshaMatraGana. Trailing 0 feet let a short row end
             // early, so {4,4,0,0} accepts exactly 8 matras split 4+4. A non-empty pattern at a 0
             // foot consumes nothing and moves on to the next foot.
             if ((Matregalu is null || Matregalu == "" || Matregalu.Length == 0) && position >= PaadaMatreSwarropa.Length)
-                return flag;
+                return IsValid;
             else if (position >= PaadaMatreSwarropa.Length)
-                return !flag;
+                return !IsValid;
             else if ((Matregalu is null || Matregalu == "" || Matregalu.Length == 0) && PaadaMatreSwarropa[position] == 0)
-                return flag;
+                return IsValid;
 
             var matraCount = CountMatreKaala(Matregalu);
             var ulidaMatraCount = PaadaMatreSwarropa[position];
@@ -2327,16 +2327,16 @@ namespace ಛಂಧಸ್ಸು
                 if (ulidaMatraCount == 0)
                 {
                     var remainingMatregalu = Matregalu.Substring(ndx);
-                    flag = validateShatpadi(remainingMatregalu, PaadaMatreSwarropa, RowNdx, position + 1);
-                    if (!flag)
+                    IsValid = validateShatpadi(remainingMatregalu, PaadaMatreSwarropa, RowNdx, position + 1);
+                    if (!IsValid)
                         return false;
                 }
                 else
-                    return !flag;
+                    return !IsValid;
             }
             else
-                return !flag;
-            return flag;
+                return !IsValid;
+            return IsValid;
         }
         /// <summary>
         /// Walks back from the line end and counts ulidaAkshara aksharas that are not
@@ -2365,27 +2365,27 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         bool IsPrasaValidated(string PrasaPosition, List<List<Akshara>> PaadaYugma)
         {
-            bool flag = false;
+            bool IsValid = false;
             Praasa praasa = new Praasa();
             var prasas = praasa.PrasaGurutu(PaadaYugma);
             switch (PrasaPosition)
             {
                 case "ಆದಿಪ್ರಾಸ":
                     if (prasas[0].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[2] != "-")
-                        flag = true;
+                        IsValid = true;
                     break;
                 case "ಮಧ್ಯಪ್ರಾಸ":
-                    flag = false;
+                    IsValid = false;
                     break;
                 case "ಅಂತ್ಯಪ್ರಾಸ":
                     if (prasas[1].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[2] != "-")
-                        flag = true;
+                        IsValid = true;
                     break;
                 default:
-                    flag = false;
+                    IsValid = false;
                     break;
             }
-            return flag;
+            return IsValid;
         }
         /// <summary>
         /// Maps a metre name back to the table it matched and marks foot ends. These strings must

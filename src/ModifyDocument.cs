@@ -149,8 +149,8 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (app.Options.ReplaceSelection)
                 {
-                    object oMissingw = WdCollapseDirection.wdCollapseEnd;
-                    selection.Collapse(ref oMissingw);
+                    object collapseEnd = WdCollapseDirection.wdCollapseEnd;
+                    selection.Collapse(ref collapseEnd);
                 }
                 selection.TypeParagraph();
                 selection.TypeParagraph();
@@ -161,9 +161,9 @@ namespace ವ್ಯಾಕರಣ
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < charanalu.Length; i++)
             {
-                foreach (string Akshara in Akshara.SplitPada(charanalu[i]))
+                foreach (string akshara in Akshara.SplitPada(charanalu[i]))
                 {
-                    sb.Append(Akshara + " ");
+                    sb.Append(akshara + " ");
                 }
                 sb.Append("\n");
             }
@@ -190,8 +190,8 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (app.Options.ReplaceSelection)
                 {
-                    object oMissingw = WdCollapseDirection.wdCollapseEnd;
-                    selection.Collapse(ref oMissingw);
+                    object collapseEnd = WdCollapseDirection.wdCollapseEnd;
+                    selection.Collapse(ref collapseEnd);
                 }
                 selection.TypeParagraph();
                 selection.TypeParagraph();
@@ -228,8 +228,8 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (app.Options.ReplaceSelection)
                 {
-                    object oMissingw = WdCollapseDirection.wdCollapseEnd;
-                    selection.Collapse(ref oMissingw);
+                    object collapseEnd = WdCollapseDirection.wdCollapseEnd;
+                    selection.Collapse(ref collapseEnd);
                 }
                 selection.TypeParagraph();
                 selection.TypeParagraph();
@@ -320,8 +320,8 @@ namespace ವ್ಯಾಕರಣ
             {
                 if (app.Options.ReplaceSelection)
                 {
-                    object oMissingw = WdCollapseDirection.wdCollapseEnd;
-                    selection.Collapse(ref oMissingw);
+                    object collapseEnd = WdCollapseDirection.wdCollapseEnd;
+                    selection.Collapse(ref collapseEnd);
                 }
                 selection.TypeParagraph();
                 selection.TypeParagraph();

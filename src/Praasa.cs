@@ -123,7 +123,7 @@ namespace ಛಂಧಸ್ಸು
             string AdiPrasa = GetPrasa(Padya[0][1]);
             string AntimaPrasaVyanjana = GetPrasa(Padya[0][Padya[0].Count - 1]);
 
-            bool currentKalithaAkshara;
+            bool currentHindinaDirgaSwara;
 
             // For the closing rhyme, the vowel length of the syllable before the last must agree
             // across lines. A conjunct on the last syllable makes it long, as in the loop below.
@@ -138,12 +138,12 @@ namespace ಛಂಧಸ್ಸು
             // loop below.
             if (Padya[0][1].HasOttakshara && !Padya[0][1].IsShitiladvitwa)
                 EegindaDirgaSwara = true;
-            bool EeginaAksharaAnnuswara, currentExtraOttakshara;
+            bool EeginaAksharaAnnuswara, currentHindinaAnnuswara;
 
 
             bool EegindaAnnuswara = Padya[0][0].IsAnuswara;
             bool HindinaAksharaAnnuswara = Padya[0][Padya[0].Count - 2].IsAnuswara;
-            bool EeginaAksharaVisarga, currentExtraVisarga;
+            bool EeginaAksharaVisarga, currentHindinaVisarga;
 
             bool EegindaVisarga = Padya[0][0].IsVisarga;
             bool HindinaVisarga = Padya[0][Padya[0].Count - 2].IsVisarga;
@@ -211,15 +211,15 @@ namespace ಛಂಧಸ್ಸು
 
                 CurrentMikchiAkshara = PadyadaAksharagalu[PadyadaAksharagalu.Count - 2];
 
-                currentKalithaAkshara = CurrentMikchiAkshara.IsDheergaSwara;
+                currentHindinaDirgaSwara = CurrentMikchiAkshara.IsDheergaSwara;
 
 
-                currentExtraOttakshara = CurrentMikchiAkshara.IsAnuswara;
-                currentExtraVisarga = CurrentMikchiAkshara.IsVisarga;
+                currentHindinaAnnuswara = CurrentMikchiAkshara.IsAnuswara;
+                currentHindinaVisarga = CurrentMikchiAkshara.IsVisarga;
                 // A conjunct on the last syllable makes the one before it long.
                 if (CurrentLastAkshara.HasOttakshara)
                 {
-                    currentKalithaAkshara = true;
+                    currentHindinaDirgaSwara = true;
                 }
 
                 strCurrAkshara = GetPrasa(CurrentLastAkshara);
@@ -233,7 +233,7 @@ namespace ಛಂಧಸ್ಸು
                 }
 
 
-                if (HindinaDirgaSwara != currentKalithaAkshara || !AntyaPrasayogyateStatus || HindinaAksharaAnnuswara != currentExtraOttakshara || HindinaVisarga != currentExtraVisarga)
+                if (HindinaDirgaSwara != currentHindinaDirgaSwara || !AntyaPrasayogyateStatus || HindinaAksharaAnnuswara != currentHindinaAnnuswara || HindinaVisarga != currentHindinaVisarga)
                     CurrentKallitaPrasaYogyate = false;
             }
 

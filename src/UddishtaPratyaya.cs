@@ -108,7 +108,7 @@ namespace ಛಂಧಸ್ಸು
             PrastaraKrama = PrastaraKrama.Replace(" ", string.Empty);
 
             int NumberOfAkshara = PrastaraKrama.Count(ch => ch == '_' || ch == '∪');
-            int reminder = NumberOfAkshara % _GanaSize;
+            int remainder = NumberOfAkshara % _GanaSize;
             for (int i = 0; i < PrastaraKrama.Length; i++)
             {
                 char ch = PrastaraKrama[i];
@@ -122,7 +122,7 @@ namespace ಛಂಧಸ್ಸು
                         res = "";
                         count = 0;
                     }
-                    else if ((NumberOfAkshara - i) <= reminder && count == 1)
+                    else if ((NumberOfAkshara - i) <= remainder && count == 1)
                     {
                         ganaCollection.Add(AksharaGanaDict[res]);
                         res = "";
