@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using ಛಂಧಸ್ಸು;
 using Microsoft.Office.Interop.Word;
 using ವ್ಯಾಕರಣ.Properties;
-using ಪ್ರಥಮ;
-using ಕರ್ಕಶ;
 using ವ್ಯಾಕರಣ.FormsControls;
 using Word = Microsoft.Office.Interop.Word;
 using MessageBox = System.Windows.MessageBox;

@@ -1,21 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ಅಯೋಗವಾಹ;
-using ಕರ್ಕಶ;
-using ಪ್ರಥಮ;
-using ಲಘು;
-using ದ್ವಿತೀಯ;
-using ಋಣಾತ್ಮಕ;
-using ಇದ;
-using ಸಮ;
-using ದೀರ್ಘ_ಅಂತ್ಯ;
-using ಲಘು_ಅಂತ್ಯ;
-using ಸ್ವರಾಂತ;
-using ವ್ಯಂಜನರಾಂತ;
-using ಸದ್ಯೋಮರಣ;
-using ಯಾವುದೇ_ಪ್ರತ್ಯಯ_ಇಲ್ಲದ;
-using ಪ್ರವಲ್ಯಿಕಾ;
 
 namespace ವ್ಯಾಕರಣ
 {
