@@ -299,11 +299,11 @@ namespace ಛಂಧಸ್ಸು
         /// The rhyme is the base letter plus any conjunct. Anusvara and visarga are stripped so
         /// that they are compared separately.
         /// </summary>
-        private string GetPrasa(Akshara akshra)
+        private string GetPrasa(Akshara akshara)
         {
-            string fulPrasa = akshra.VarnaMaale.ToString() + akshra.Ottakshara;
-            if (akshra.IsAnuswara || akshra.IsVisarga)
-                fulPrasa = fulPrasa.Replace(akshra.Yogavahaka.ToString(), "");
+            string fulPrasa = akshara.VarnaMaale.ToString() + akshara.Ottakshara;
+            if (akshara.IsAnuswara || akshara.IsVisarga)
+                fulPrasa = fulPrasa.Replace(akshara.Yogavahaka.ToString(), "");
             return fulPrasa;
         }
 
@@ -313,12 +313,12 @@ namespace ಛಂಧಸ್ಸು
         /// one class (or two sibilants), and then any other two-consonant cluster. Anything else
         /// gives an empty string.
         /// </summary>
-        private string GetPrasaVidha(Akshara Hindinaakshra, string prasaVyanjana, bool dheerga)
+        private string GetPrasaVidha(Akshara HindinaAkshara, string prasaVyanjana, bool dheerga)
         {
             int otx = 0;
-            if (Hindinaakshra.IsAnuswara)
+            if (HindinaAkshara.IsAnuswara)
                 return ("ವೃಷಭಪ್ರಾಸ");
-            if (Hindinaakshra.IsVisarga)
+            if (HindinaAkshara.IsVisarga)
                 return ("ಅಜಪ್ರಾಸ");
 
             if (prasaVyanjana.Length == 1)

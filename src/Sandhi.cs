@@ -796,20 +796,20 @@ namespace ವ್ಯಾಕರಣ
         private char YanSandhi(char PoorvaSwara, char UttaraSwara)
         {
             char output = '\0';
-            char[] Posets1 = { 'ಅ', 'ಆ' };
-            char[] Posets2 = { 'ಇ', 'ಈ' };
-            char[] Posets3 = { 'ಉ', 'ಊ' };
+            char[] vowels_same_set1 = { 'ಅ', 'ಆ' };
+            char[] vowels_same_set2 = { 'ಇ', 'ಈ' };
+            char[] vowels_same_set3 = { 'ಉ', 'ಊ' };
 
-            if (Posets2.Contains(PoorvaSwara) && Posets1.Contains(UttaraSwara) ||
-                (Posets2.Contains(PoorvaSwara) && Posets3.Contains(UttaraSwara)))
+            if (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set1.Contains(UttaraSwara) ||
+                (vowels_same_set2.Contains(PoorvaSwara) && vowels_same_set3.Contains(UttaraSwara)))
             {
                 output = 'ಯ';
             }
-            else if (Posets3.Contains(PoorvaSwara) && Posets1.Contains(UttaraSwara))
+            else if (vowels_same_set3.Contains(PoorvaSwara) && vowels_same_set1.Contains(UttaraSwara))
             {
                 output = 'ವ';
             }
-            else if (PoorvaSwara == 'ಋ' && Posets1.Contains(UttaraSwara))
+            else if (PoorvaSwara == 'ಋ' && vowels_same_set1.Contains(UttaraSwara))
             {
                 output = 'ಋ';
             }
