@@ -425,12 +425,12 @@ namespace ವ್ಯಾಕರಣ
 
             for (j = 0; j < Paada.Count; j++)
             {
-                Akshara aksharaa = Paada[j];
+                Akshara akshara = Paada[j];
 
                
                 AksharaMaas++;
                 i++;
-                if (aksharaa.IsArdhaVyanjana)
+                if (akshara.IsArdhaVyanjana)
                 {
                     l++;
                 }
@@ -451,13 +451,13 @@ namespace ವ್ಯಾಕರಣ
                         }
                         else
                         {
-                            aksharaa.IsGanadaKoneyakshara = true;
+                            akshara.IsGanadaKoneyakshara = true;
                             if (IsEmptyGana)
                             {
                                 // Syllables in a group with an empty rule have their Matre
                                 // cleared. The check methods then skip them, and they drop out of
                                 // the syllable count.
-                                aksharaa.Matre = '\0';
+                                akshara.Matre = '\0';
                             }
                            
                         }
@@ -482,7 +482,7 @@ namespace ವ್ಯಾಕರಣ
                 }
                 else if (IsEmptyGana)
                 {
-                    aksharaa.Matre = '\0';
+                    akshara.Matre = '\0';
                     
                 }
             }
@@ -527,11 +527,11 @@ namespace ವ್ಯಾಕರಣ
             foreach (List<Akshara> Paada in Padya)
             {
                 Matregalu = "";
-                foreach (Akshara aksharaa in Paada)
+                foreach (Akshara akshara in Paada)
                 {
-                    if (aksharaa.Matre != '\0')
+                    if (akshara.Matre != '\0')
                     {
-                        Matregalu += aksharaa.Matre.ToString();
+                        Matregalu += akshara.Matre.ToString();
                     }
                     
                 }
@@ -557,11 +557,11 @@ namespace ವ್ಯಾಕರಣ
             foreach (List<Akshara> Paada in Padya)
             {
                 Matregalu = "";
-                foreach (Akshara aksharaa in Paada)
+                foreach (Akshara akshara in Paada)
                 {
-                    if (aksharaa.Matre != '\0')
+                    if (akshara.Matre != '\0')
                     {
-                        Matregalu += aksharaa.Matre.ToString();
+                        Matregalu += akshara.Matre.ToString();
                     }
                 }
                 if (!validateVaidikaSamaNiyama(Matregalu, 0, Niyama,Paada))
@@ -720,20 +720,20 @@ namespace ವ್ಯಾಕರಣ
 
                     for (int i1 = 0; i1 < OrGanaSplitted.Length; i1++)
                     {
-                        string Ganaa;
+                        string NiyamaGana;
 
                         if (OrGanaSplitted[i1].StartsWith("^"))
                         {
-                            Ganaa = getAksharaGana(OrGanaSplitted[i1].Substring(1), MatreCount);
-                            if (Gana == Ganaa)
+                            NiyamaGana = getAksharaGana(OrGanaSplitted[i1].Substring(1), MatreCount);
+                            if (Gana == NiyamaGana)
                             {
                                 NiyamaMatch = false;
                                 break;
                             }
                             continue;
                         }
-                        Ganaa = getAksharaGana(OrGanaSplitted[i1], MatreCount);
-                        if (Gana != Ganaa)
+                        NiyamaGana = getAksharaGana(OrGanaSplitted[i1], MatreCount);
+                        if (Gana != NiyamaGana)
                         {
                             NiyamaMatch = false;
                         }
@@ -774,8 +774,8 @@ namespace ವ್ಯಾಕರಣ
                         }
                         else
                         {
-                            string Ganaa = getAksharaGana(AndGanaSplitted[i], MatreCount);
-                            TempGana += Ganaa;
+                            string NiyamaGana = getAksharaGana(AndGanaSplitted[i], MatreCount);
+                            TempGana += NiyamaGana;
                         }
                     }
 
@@ -787,16 +787,16 @@ namespace ವ್ಯಾಕರಣ
                 else if (GanaNiyama.StartsWith("^"))
                 {
                     //not operation
-                    string Ganaa = AksharaGanaDict[GanaNiyama.Substring(1)];
-                    if (Gana == Ganaa)
+                    string NiyamaGana = AksharaGanaDict[GanaNiyama.Substring(1)];
+                    if (Gana == NiyamaGana)
                     {
                         NiyamaMatch = false;
                     }
                 }
                 else
                 {
-                    string Ganaa = getAksharaGana(GanaNiyama,MatreCount);
-                    if (Gana != Ganaa)
+                    string NiyamaGana = getAksharaGana(GanaNiyama,MatreCount);
+                    if (Gana != NiyamaGana)
                     {
                         NiyamaMatch = false;
                     }
