@@ -164,13 +164,13 @@ namespace ವ್ಯಾಕರಣ
                     // itself a conjunct.
                     if (nextAkshara.HasOttakshara && i < daPadadaMaala.Count - 2)
                     {
-                        var vishala = daPadadaMaala[i + 2];
+                        var aksharaAfterNext = daPadadaMaala[i + 2];
                         if (nextAkshara.VarnaMaale == 'ರ')
                         {
                             HasMoola_Aksharadadiyali_SandhikanthayeHachu = true;
                         }
 
-                        else if (!vishala.HasOttakshara)
+                        else if (!aksharaAfterNext.HasOttakshara)
                         {
                             HasMoola_Aksharadadiyali_SandhikanthayeHachu = true;
                         }
@@ -429,10 +429,10 @@ namespace ವ್ಯಾಕರಣ
                 }
             }
 
-            char[] jatwa = new char[] { 'ಚ', 'ಛ', 'ಜ', 'ಝ', 'ಞ' };
+            char[] Ca_Vargiya = new char[] { 'ಚ', 'ಛ', 'ಜ', 'ಝ', 'ಞ' };
 
             // Reverses palatalisation: a palatal, or ಶ, carrying a conjunct.
-            if (jatwa.Contains(nextAkshara.VarnaMaale) && nextAkshara.HasOttakshara ||
+            if (Ca_Vargiya.Contains(nextAkshara.VarnaMaale) && nextAkshara.HasOttakshara ||
                 nextAkshara.VarnaMaale == 'ಶ' && nextAkshara.HasOttakshara)
             {
                 found_Suchipata = nextAkshara.Samyuktakshara;
@@ -451,7 +451,7 @@ namespace ವ್ಯಾಕರಣ
                 {
 
                     // A palatal base restores ತ್ in the stem; ಶ restores ಸ್.
-                    if (jatwa.Contains(found_Suchipata[0]))
+                    if (Ca_Vargiya.Contains(found_Suchipata[0]))
                     {
                         biditadada = moolaPadada + 'ತ'+'್';
                     }
@@ -821,16 +821,14 @@ namespace ವ್ಯಾಕರಣ
                         {
                             if (currAkshara.IsAnuswara)
                             {
-                                string temp = moolaPadada.Substring(0, moolaPadada.Length - 2);
                                 // The short vowel sign is put back on the stem so both halves
                                 // carry the short vowel.
-                                biditadada = temp + SwaraMap['ಇ'].ToString();
+                                biditadada = moolaPadada.Substring(0, moolaPadada.Length - 2) + SwaraMap['ಇ'].ToString();
                                 Ottudada_Pada = "ಇಂ" + Pratyaya;
                             }
                             else
                             {
-                                string temp = moolaPadada.Substring(0, moolaPadada.Length - 1);
-                                biditadada = temp + SwaraMap['ಇ'].ToString();
+                                biditadada = moolaPadada.Substring(0, moolaPadada.Length - 1) + SwaraMap['ಇ'].ToString();
                                 Ottudada_Pada = 'ಇ'+ Pratyaya;
                             }
                         }
@@ -839,14 +837,12 @@ namespace ವ್ಯಾಕರಣ
                         {
                             if (currAkshara.IsAnuswara)
                             {
-                                string temp = moolaPadada.Substring(0, moolaPadada.Length - 2);
-                                biditadada = temp + SwaraMap['ಉ'].ToString();
+                                biditadada = moolaPadada.Substring(0, moolaPadada.Length - 2) + SwaraMap['ಉ'].ToString();
                                 Ottudada_Pada = "ಉಂ" + Pratyaya;
                             }
                             else
                             {
-                                string temp = moolaPadada.Substring(0, moolaPadada.Length - 1);
-                                biditadada = temp + SwaraMap['ಉ'].ToString();
+                                biditadada = moolaPadada.Substring(0, moolaPadada.Length - 1) + SwaraMap['ಉ'].ToString();
                                 Ottudada_Pada = 'ಉ' + Pratyaya;
                             }
                         }
@@ -898,7 +894,7 @@ namespace ವ್ಯಾಕರಣ
                         {
                             found_Suchipata = nextAkshara.Samyuktakshara;
 
-                            char tem;
+                            char pratyayaSwara;
 
                             if (nextAkshara.MoolaSwara == 'ಆ')
                             {
@@ -907,24 +903,24 @@ namespace ವ್ಯಾಕರಣ
                                 // always forces the short form.
                                 if (currAkshara.IsDheergaSwara)
                                 {
-                                    tem = 'ಅ';
+                                    pratyayaSwara = 'ಅ';
                                 }
                                 else
                                 {
-                                    tem = 'ಆ';
+                                    pratyayaSwara = 'ಆ';
                                 }
 
                                 if (nextAkshara.IsAnuswara)
                                 {
-                                    tem = 'ಅ';
+                                    pratyayaSwara = 'ಅ';
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 2);
-                                    Ottudada_Pada = tem.ToString() + 'ಂ' +
+                                    Ottudada_Pada = pratyayaSwara.ToString() + 'ಂ' +
                                         Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
                                 else
                                 {
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 1);
-                                    Ottudada_Pada = tem.ToString() +
+                                    Ottudada_Pada = pratyayaSwara.ToString() +
                                         Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
 
@@ -934,24 +930,24 @@ namespace ವ್ಯಾಕರಣ
                             {
                                 if (currAkshara.IsDheergaSwara)
                                 {
-                                    tem = 'ಇ';
+                                    pratyayaSwara = 'ಇ';
                                 }
                                 else
                                 {
-                                    tem = 'ಈ';
+                                    pratyayaSwara = 'ಈ';
                                 }
                                 if (nextAkshara.IsAnuswara)
                                 {
-                                    tem = 'ಇ';
+                                    pratyayaSwara = 'ಇ';
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 2)
                                         + SwaraMap['ಇ'].ToString();
-                                    Ottudada_Pada = tem.ToString() + 'ಂ' + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
+                                    Ottudada_Pada = pratyayaSwara.ToString() + 'ಂ' + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
                                 else
                                 {
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 1)
                                          + SwaraMap['ಇ'].ToString();
-                                    Ottudada_Pada = tem.ToString() + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
+                                    Ottudada_Pada = pratyayaSwara.ToString() + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
                             }
 
@@ -959,24 +955,24 @@ namespace ವ್ಯಾಕರಣ
                             {
                                 if (currAkshara.IsDheergaSwara)
                                 {
-                                    tem = 'ಉ';
+                                    pratyayaSwara = 'ಉ';
                                 }
                                 else
                                 {
-                                    tem = 'ಊ';
+                                    pratyayaSwara = 'ಊ';
                                 }
                                 if (nextAkshara.IsAnuswara)
                                 {
-                                    tem = 'ಉ';
+                                    pratyayaSwara = 'ಉ';
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 2)
                                         + SwaraMap['ಉ'].ToString();
-                                    Ottudada_Pada = tem.ToString() + 'ಂ' + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
+                                    Ottudada_Pada = pratyayaSwara.ToString() + 'ಂ' + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
                                 else
                                 {
                                     biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - 1)
                                          + SwaraMap['ಉ'].ToString();
-                                    Ottudada_Pada = tem.ToString() + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
+                                    Ottudada_Pada = pratyayaSwara.ToString() + Pratyaya.Substring(found_Suchipata.Length, Pratyaya.Length - found_Suchipata.Length);
                                 }
                             }
 
@@ -1136,8 +1132,8 @@ namespace ವ್ಯಾಕರಣ
                         // leaving only its consonant on the stem.
                         biditadada = moolaPadada + found_Suchipata.Substring(0, found_Suchipata.Length - milta_rakadachaa);
 
-                        char[] yaaguNama = new char[] { 'ಲ', 'ಗ', 'ರ' };
-                        char[] vruupa = new char[] { 'ವ' };
+                        char[] ekaaraVyanjanagalu = new char[] { 'ಲ', 'ಗ', 'ರ' };
+                        char[] ukaaraVyanjanagalu = new char[] { 'ವ' };
 
                         // Each vowel decides which final vowel sign the stem is given before
                         // rejoining: ಎ, ಉ, ಇ or none. The choice depends on the consonant.
@@ -1145,8 +1141,8 @@ namespace ವ್ಯಾಕರಣ
                         {
                             case 'ಅ':
 
-                                yaaguNama = new char[] { 'ಲ', 'ಗ' };
-                                if (yaaguNama.Contains(nextAkshara.VarnaMaale))
+                                ekaaraVyanjanagalu = new char[] { 'ಲ', 'ಗ' };
+                                if (ekaaraVyanjanagalu.Contains(nextAkshara.VarnaMaale))
                                     biditadada += SwaraMap['ಎ'].ToString();
 
                                 else
@@ -1162,9 +1158,9 @@ namespace ವ್ಯಾಕರಣ
 
                             case 'ಆ':
 
-                                if (yaaguNama.Contains(nextAkshara.VarnaMaale))
+                                if (ekaaraVyanjanagalu.Contains(nextAkshara.VarnaMaale))
                                     biditadada += SwaraMap['ಎ'].ToString();
-                                else if (vruupa.Contains(nextAkshara.VarnaMaale))
+                                else if (ukaaraVyanjanagalu.Contains(nextAkshara.VarnaMaale))
                                     biditadada += SwaraMap['ಉ'].ToString();
                                 uttara2 = new Pada(biditadada);
 
@@ -1195,8 +1191,8 @@ namespace ವ್ಯಾಕರಣ
                                 break;
 
                             case 'ಒ':
-                                yaaguNama = new char[] { 'ಗ', 'ರ' };
-                                if (yaaguNama.Contains(nextAkshara.VarnaMaale))
+                                ekaaraVyanjanagalu = new char[] { 'ಗ', 'ರ' };
+                                if (ekaaraVyanjanagalu.Contains(nextAkshara.VarnaMaale))
                                     biditadada += SwaraMap['ಎ'].ToString();
 
                                 else
