@@ -566,8 +566,8 @@ namespace ವ್ಯಾಕರಣ
         private SandhiVidha SwaraSandhiHudukuvike(char PoorvaSwara, char UttaraSwara)
         {
             // Check for Lopa Sandhi
-            char[] lopaprone_first = { 'ಆ', 'ಇ', 'ಈ', 'ಎ', 'ಏ', 'ಐ' };
-            char[] lopaprone_first2 = { 'ಅ', 'ಉ', 'ಊ', 'ಋ', 'ಓ' };
+            char[] vowels_yakaragama_1 = { 'ಆ', 'ಇ', 'ಈ', 'ಎ', 'ಏ', 'ಐ' };
+            char[] vowels_vakaragama_1 = { 'ಅ', 'ಉ', 'ಊ', 'ಋ', 'ಓ' };
             if (_PadadaMoola == "Kannada")
             {
                 // Lopa Sandhi
@@ -597,12 +597,12 @@ namespace ವ್ಯಾಕರಣ
                 }
                 // Any first vowel in this set yields YaKarAgamaSandhi, even if it also matched the
                 // elision list above while elision was disallowed.
-                if (lopaprone_first.Contains(PoorvaSwara))
+                if (vowels_yakaragama_1.Contains(PoorvaSwara))
                 {
                     _sandhiHesaru = "ಯ ಕಾರ ಆಗಮ ಸಂಧಿ";
                     return SandhiVidha.YaKarAgamaSandhi;
                 }
-                else if (lopaprone_first2.Contains(PoorvaSwara))
+                else if (vowels_vakaragama_1.Contains(PoorvaSwara))
                 {
                     _sandhiHesaru = "ವ ಕಾರ ಆಗಮ ಸಂಧಿ";
                     return SandhiVidha.VaKarAgamaSandhi;
