@@ -1154,7 +1154,7 @@ namespace ಛಂಧಸ್ಸು
         private void AppendKadavaka(int[,] PaadaMatreSwarropa, List<List<Akshara>> Padya)
         {
             int matreKaala = 0;
-            int ndx = 0;
+            int mode = 0;
             char mkChar;
             for (int i = 0; i < Padya.Count; i += 2)
             {
@@ -1162,18 +1162,18 @@ namespace ಛಂಧಸ್ಸು
                 matreKaala = 0;
                 int RowNdx = 0;
                 int ulidaAkshara = 0;
-                int mode = 0;
+                int ColumnNdx = 0;
                 foreach (List<Akshara> Paada in PaadaYugma)
                 {
                     matreKaala = 0;
-                    mode = 0;
+                    ColumnNdx = 0;
                     ulidaAkshara = 0;
-                    ndx = 0;
-                    ulidaAkshara = PaadaMatreSwarropa[RowNdx, mode];
-                    for (int mcount = 0; mcount < Paada.Count; mcount++)
+                    mode = 0;
+                    ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
+                    for (int ndx = 0; ndx < Paada.Count; ndx++)
                     {
-                        var varna = Paada[mcount];
-                        ndx++;
+                        var varna = Paada[ndx];
+                        mode++;
                         mkChar = varna.Matre;
                         if (mkChar == '∪')
                             matreKaala++;
@@ -1181,18 +1181,18 @@ namespace ಛಂಧಸ್ಸು
                             matreKaala += 2;
                         if (matreKaala == ulidaAkshara)
                         {
-                            if (ndx < Paada.Count)
+                            if (mode < Paada.Count)
                             {
-                                var nextVarna = Paada[mcount + 1];
+                                var nextVarna = Paada[ndx + 1];
                                 if (nextVarna.IsArdhaVyanjana)
                                     nextVarna.IsGanadaKoneyakshara = true;
                                 else
                                     varna.IsGanadaKoneyakshara = true;
                             }
-                            mode++;
+                            ColumnNdx++;
                             matreKaala = 0;
-                            if (mode < PaadaMatreSwarropa.GetLength(1))
-                                ulidaAkshara = PaadaMatreSwarropa[RowNdx, mode];
+                            if (ColumnNdx < PaadaMatreSwarropa.GetLength(1))
+                                ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                         }
                     }
                     RowNdx++;
