@@ -1102,14 +1102,14 @@ namespace ಛಂಧಸ್ಸು
             int RowNdx = 0;
             int ColumnNdx = 0;
             int mode = 0;
-            int ulidaAkshara = 0;
+            int PaadaMatreCountNeeded = 0;
             foreach (List<Akshara> Paada in Padya)
             {
                 matreKaala = 0;
                 ColumnNdx = 0;
-                ulidaAkshara = 0;
+                PaadaMatreCountNeeded = 0;
                 mode = 0;
-                ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
+                PaadaMatreCountNeeded = PaadaMatreSwarropa[RowNdx, ColumnNdx];
 
                 for (int ndx = 0; ndx < Paada.Count; ndx++)
                 {
@@ -1124,7 +1124,7 @@ namespace ಛಂಧಸ್ಸು
                     // on the foot's last akshara, or on the next one when that has IsArdhaVyanjana
                     // set, so such an akshara stays with the foot it closes. A total that skips
                     // past the target is never equal to it again in that line.
-                    if (matreKaala == ulidaAkshara)
+                    if (matreKaala == PaadaMatreCountNeeded)
                     {
                         // mode is ndx + 1. This keeps the line's final akshara unmarked and keeps
                         // Paada[ndx + 1] in range.
@@ -1139,7 +1139,7 @@ namespace ಛಂಧಸ್ಸು
                         ColumnNdx++;
                         matreKaala = 0;
                         if (ColumnNdx < PaadaMatreSwarropa.GetLength(1))
-                            ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
+                            PaadaMatreCountNeeded = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                     }
                 }
                 RowNdx++;
@@ -1161,15 +1161,15 @@ namespace ಛಂಧಸ್ಸು
                 var PaadaYugma = Padya.GetRange(i, 2);
                 matreKaala = 0;
                 int RowNdx = 0;
-                int ulidaAkshara = 0;
+                int PaadaMatreCountNeeded = 0;
                 int ColumnNdx = 0;
                 foreach (List<Akshara> Paada in PaadaYugma)
                 {
                     matreKaala = 0;
                     ColumnNdx = 0;
-                    ulidaAkshara = 0;
+                    PaadaMatreCountNeeded = 0;
                     mode = 0;
-                    ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
+                    PaadaMatreCountNeeded = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                     for (int ndx = 0; ndx < Paada.Count; ndx++)
                     {
                         var varna = Paada[ndx];
@@ -1179,7 +1179,7 @@ namespace ಛಂಧಸ್ಸು
                             matreKaala++;
                         else if (mkChar == '_')
                             matreKaala += 2;
-                        if (matreKaala == ulidaAkshara)
+                        if (matreKaala == PaadaMatreCountNeeded)
                         {
                             if (mode < Paada.Count)
                             {
@@ -1192,7 +1192,7 @@ namespace ಛಂಧಸ್ಸು
                             ColumnNdx++;
                             matreKaala = 0;
                             if (ColumnNdx < PaadaMatreSwarropa.GetLength(1))
-                                ulidaAkshara = PaadaMatreSwarropa[RowNdx, ColumnNdx];
+                                PaadaMatreCountNeeded = PaadaMatreSwarropa[RowNdx, ColumnNdx];
                         }
                     }
                     RowNdx++;
@@ -1209,14 +1209,14 @@ namespace ಛಂಧಸ್ಸು
             int RowNdx = 0;
             int ColumnNdx = 0;
             int mode = 0;
-            int ulidaAkshara = 0;
+            int PaadaMatreCountNeeded = 0;
             foreach (List<Akshara> Paada in Padya)
             {
                 matreKaala = 0;
                 ColumnNdx = 0;
-                ulidaAkshara = 0;
+                PaadaMatreCountNeeded = 0;
                 mode = 0;
-                ulidaAkshara = PaadaMatreSwarropa[ColumnNdx];
+                PaadaMatreCountNeeded = PaadaMatreSwarropa[ColumnNdx];
 
                 for (int ndx = 0; ndx < Paada.Count; ndx++)
                 {
@@ -1227,7 +1227,7 @@ namespace ಛಂಧಸ್ಸು
                         matreKaala++;
                     else if (mkChar == '_')
                         matreKaala += 2;
-                    if (matreKaala == ulidaAkshara)
+                    if (matreKaala == PaadaMatreCountNeeded)
                     {
                         if (mode < Paada.Count)
                         {
@@ -1240,7 +1240,7 @@ namespace ಛಂಧಸ್ಸು
                         ColumnNdx++;
                         matreKaala = 0;
                         if (ColumnNdx < PaadaMatreSwarropa.Length)
-                            ulidaAkshara = PaadaMatreSwarropa[ColumnNdx];
+                            PaadaMatreCountNeeded = PaadaMatreSwarropa[ColumnNdx];
                     }
                 }
                 RowNdx++;
@@ -1673,7 +1673,7 @@ namespace ಛಂಧಸ್ಸು
             int chRow = 0;
             int ColumnCount = Swaroopa.Length;
             bool Validity = true;
-            int ulidaAkshara = 0;
+            int ulidaMatraCount = 0;
             string ulidaMatregalu;
             int matreKaala = 0;
             int ndx = 0;
@@ -1694,22 +1694,22 @@ namespace ಛಂಧಸ್ಸು
                 }
                 for (int chCol = 0; chCol < ColumnCount; chCol++)
                 {
-                    ulidaAkshara = Swaroopa[chCol];
+                    ulidaMatraCount = Swaroopa[chCol];
                     MatreNiyamaguLakshana = Niyama[chCol];
                     YatiNiyamaguLakshana = YatiNiyama[chCol];
                     matreKaala = CountMatreKaala(MatregaluMattuSthana);
-                    if (matreKaala >= ulidaAkshara)
+                    if (matreKaala >= ulidaMatraCount)
                     {
                         ndx = 0;
-                        while (ulidaAkshara > 0)
+                        while (ulidaMatraCount > 0)
                         {
                             if (MatregaluMattuSthana[ndx] == '∪') //Laghu
-                                ulidaAkshara--;
+                                ulidaMatraCount--;
                             else if (MatregaluMattuSthana[ndx] == '_') //Guru
-                                ulidaAkshara -= 2;
+                                ulidaMatraCount -= 2;
                             ndx++;
                         }
-                        if (ulidaAkshara == 0)
+                        if (ulidaMatraCount == 0)
                         {
                             ulidaMatregalu = MatregaluMattuSthana.Substring(0, ndx);
                             // As in validateVisheshaMatraGana, the flag is taken from this foot
@@ -2055,7 +2055,7 @@ namespace ಛಂಧಸ್ಸು
         {
             bool IsValid = true;
             string MatreNiyamaguLakshana, YatiNiyamaguLakshana;
-            int ulidaAkshara;
+            int ulidaMatraCount;
             string nirdishtaMatregalu;
             int ndx;
             int matreKaala;
@@ -2072,24 +2072,24 @@ namespace ಛಂಧಸ್ಸು
                 return IsValid;
 
             matreKaala = CountMatreKaala(Matregalu);
-            ulidaAkshara = PaadaMatreSwaroopa[position];
+            ulidaMatraCount = PaadaMatreSwaroopa[position];
             MatreNiyamaguLakshana = Niyama[RowNdx, position];
             YatiNiyamaguLakshana = YatiNiyama[RowNdx, position];
-            if (matreKaala >= ulidaAkshara)
+            if (matreKaala >= ulidaMatraCount)
             {
                 ndx = 0;
-                while (ulidaAkshara > 0)
+                while (ulidaMatraCount > 0)
                 {
                     if (Matregalu[ndx] == '∪') //Laghu
-                        ulidaAkshara--;
+                        ulidaMatraCount--;
                     else if (Matregalu[ndx] == '_') //Guru
-                        ulidaAkshara -= 2;
+                        ulidaMatraCount -= 2;
                     ndx++;
                 }
                 // After the loop the count is 0 when the foot ends on a syllable boundary, or -1
                 // when a guru straddles it. For example, a 4-matra foot over "∪__" goes 3, 1, -1.
                 // A straddle rejects the line, so feet never split a syllable.
-                if (ulidaAkshara == 0)
+                if (ulidaMatraCount == 0)
                 {
                     nirdishtaMatregalu = Matregalu.Substring(0, ndx);
                     // IsSarvaLaghu must be set here, before ValidateYatiNiyama below, because the
