@@ -410,8 +410,8 @@ namespace ವ್ಯಾಕರಣ
             int i, i1, BekadaAksharagalu, j;
             i = 0;
             i1 = 0;
-            int l = 0, AksharaMaas;
-            AksharaMaas = 0;
+            int l = 0, mode;
+            mode = 0;
             string Gana = PaadaMatreSwarropa[i1];
 
             bool IsEmptyGana;
@@ -428,7 +428,7 @@ namespace ವ್ಯಾಕರಣ
                 Akshara akshara = Paada[j];
 
                
-                AksharaMaas++;
+                mode++;
                 i++;
                 if (akshara.IsArdhaVyanjana)
                 {
@@ -440,14 +440,14 @@ namespace ವ್ಯಾಕರಣ
                 {
                     // The last syllable of the line is never marked, because the line end already
                     // closes the group.
-                    if (AksharaMaas < Paada.Count)
+                    if (mode < Paada.Count)
                     {
                         Akshara aksharaNext = Paada[j + 1];
                         // When a half consonant follows, it takes the end mark so the cluster is
                         // not split across two groups, unless it ends the line.
                         if (aksharaNext.IsArdhaVyanjana)
                         {
-                            aksharaNext.IsGanadaKoneyakshara = AksharaMaas + 1 < Paada.Count;
+                            aksharaNext.IsGanadaKoneyakshara = mode + 1 < Paada.Count;
                         }
                         else
                         {
