@@ -57,7 +57,7 @@ namespace ವ್ಯಾಕರಣ
                     else if (AksharaIdx < AksharaSankye - 1 && _AksharaGuna[AksharaIdx + 1].HasOttakshara)
                     {
                         _KaalaMatre += 2;
-                        Ak.Matre = '_';
+                        Ak.Matre = GURU;
                     }
                     else if (Ak.IsArdhaVyanjana)
                     {
