@@ -604,9 +604,7 @@ namespace ವ್ಯಾಕರಣ
         // stop of the same class, with virama, in the stem.
         HandleIndividualLetters:
 
-            char[] anu_Nasikagalu = new char[] { 'ಙ', 'ಞ', 'ಣ', 'ನ', 'ಮ' };
-
-            if (anu_Nasikagalu.Contains(nextAkshara.VarnaMaale) && nextAkshara.HasOttakshara)
+            if (AnuNasikagalu.Contains(nextAkshara.VarnaMaale) && nextAkshara.HasOttakshara)
             {
                 Dictionary<char, char> compatible = new Dictionary<char, char>()
                         { { 'ಙ', 'ಕ' }, { 'ಞ', 'ಚ' }, { 'ಣ', 'ಟ' }, { 'ನ', 'ತ' }, { 'ಮ', 'ಪ' }, { '\0', '\0' } };
@@ -617,7 +615,7 @@ namespace ವ್ಯಾಕರಣ
                 // another nasal, so only doubled nasals match.
                 Ottudada_Pada = Pratyaya.Substring(2, Pratyaya.Length - 2);
 
-                if (anu_Nasikagalu.Contains(Ottudada_Pada[0]))
+                if (AnuNasikagalu.Contains(Ottudada_Pada[0]))
                 {
                     suchipathaSolution = Sandhis.Sandhisu(biditadada, Ottudada_Pada, selectedLanguage,
                false, true);
