@@ -279,13 +279,13 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private bool VyanjanaGumpuParikshe(string eeginaPrasa, string HindinaPrasaVyanjana, string AdyaksharadaKoneyaOttakshara = "")
         {
-            char[] ShaKaraGalu = new char[] { 'ಶ', 'ಷ', 'ಸ' };
+            char[] Shakaragalu = new char[] { 'ಶ', 'ಷ', 'ಸ' };
             if (eeginaPrasa == HindinaPrasaVyanjana)
                 return true;
             else if (eeginaPrasa.Length != HindinaPrasaVyanjana.Length)
                 return false;
 
-            else if (ShaKaraGalu.Contains(eeginaPrasa[0]) && ShaKaraGalu.Contains(HindinaPrasaVyanjana[0]))
+            else if (Shakaragalu.Contains(eeginaPrasa[0]) && Shakaragalu.Contains(HindinaPrasaVyanjana[0]))
                 return true;
             else if (VyanjanaMap.ContainsKey(HindinaPrasaVyanjana[0]) && eeginaPrasa[0] == VyanjanaMap[HindinaPrasaVyanjana[0]])
                 return true;
