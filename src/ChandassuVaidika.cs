@@ -276,17 +276,17 @@ namespace ಛಂಧಸ್ಸು
         /// </summary>
         private int CountMatreKaala(string Matregalu)
         {
-            int dwimatregalu = 0;
+            int matreCount = 0;
             foreach (char ch in Matregalu)
             {
                 if (ch == '∪')
-                    dwimatregalu++;
+                    matreCount++;
                 else if (ch == '_')
                 {
-                    dwimatregalu = dwimatregalu + 2;
+                    matreCount = matreCount + 2;
                 }
             }
-            return dwimatregalu;
+            return matreCount;
         }
 
         private void ShitilaDvitwa(ref Akshara EeginaAkshara, ref Akshara MundinaAkshara, Akshara MundinaSaalinaAkshara)
