@@ -195,21 +195,21 @@ namespace ವ್ಯಾಕರಣ
                 selection.TypeParagraph();
             }
             Chandassu chandassu = new Chandassu();
-            List<string> aksharagalu = chandassu.ChandassuShastra(charana);
+            List<string> AksharagaluLines = chandassu.ChandassuShastra(charana);
             // A null result means the analysis produced nothing, so no text is typed. The
             // paragraph breaks above are already in the document.
-            if (aksharagalu == null)
+            if (AksharagaluLines == null)
             {
                 return;
             }
             StringBuilder sb = new StringBuilder();
-            foreach (string akshara in aksharagalu)
+            foreach (string line in AksharagaluLines)
             {
-                sb.AppendLine(akshara);
+                sb.AppendLine(line);
             }
             selection.TypeText(sb.ToString());
             sb.Clear();
-            aksharagalu.Clear();
+            AksharagaluLines.Clear();
         }
 
         public void AddPrasa()
@@ -325,19 +325,19 @@ namespace ವ್ಯಾಕರಣ
                 selection.TypeParagraph();
             }
             ChandassuVaidika chandassu = new ChandassuVaidika();
-            List<string> aksharagalu = chandassu.vaidikaChandassuShastra(charana);
-            if (aksharagalu == null)
+            List<string> AksharagaluLines = chandassu.vaidikaChandassuShastra(charana);
+            if (AksharagaluLines == null)
             {
                 return;
             }
             StringBuilder sb = new StringBuilder();
-            foreach (string akshara in aksharagalu)
+            foreach (string line in AksharagaluLines)
             {
-                sb.AppendLine(akshara);
+                sb.AppendLine(line);
             }
             selection.TypeText(sb.ToString());
             sb.Clear();
-            aksharagalu.Clear();
+            AksharagaluLines.Clear();
         }
         public void calculateUddhistaPratyaya()
         {
