@@ -468,9 +468,9 @@ namespace ಛಂಧಸ್ಸು
                                 string remaining;
                                 // When the group uses the whole string, the remainder is empty and
                                 // the next column must be empty or past the end.
-                                if (Matregalu.Substring(0, 3) != Matregalu)
+                                if (Matregalu.Substring(0, BrahmaGana + 1) != Matregalu)
                                 {
-                                    remaining = Matregalu.Substring(3);
+                                    remaining = Matregalu.Substring(BrahmaGana + 1);
                                 }
                                 else
                                 {
@@ -485,9 +485,9 @@ namespace ಛಂಧಸ್ಸು
                         else
                         {
                             string remaining;
-                            if (Matregalu.Substring(0, 2) != Matregalu)
+                            if (Matregalu.Substring(0, BrahmaGana) != Matregalu)
                             {
-                                remaining = Matregalu.Substring(2);
+                                remaining = Matregalu.Substring(BrahmaGana);
                             }
                             else
                             {
@@ -520,9 +520,9 @@ namespace ಛಂಧಸ್ಸು
                             else
                             {
                                 string remaining;
-                                if (Matregalu.Substring(0, 4) != Matregalu)
+                                if (Matregalu.Substring(0, VishnuGana + 1) != Matregalu)
                                 {
-                                    remaining = Matregalu.Substring(4);
+                                    remaining = Matregalu.Substring(VishnuGana + 1);
                                 }
                                 else
                                 {
@@ -539,9 +539,9 @@ namespace ಛಂಧಸ್ಸು
                         else
                         {
                             string remaining;
-                            if (Matregalu.Substring(0, 3) != Matregalu)
+                            if (Matregalu.Substring(0, VishnuGana) != Matregalu)
                             {
-                                remaining = Matregalu.Substring(3);
+                                remaining = Matregalu.Substring(VishnuGana);
                             }
                             else
                             {
@@ -578,9 +578,9 @@ namespace ಛಂಧಸ್ಸು
                             else
                             {
                                 string remaining;
-                                if (Matregalu.Substring(0, 5) != Matregalu)
+                                if (Matregalu.Substring(0, RudraGana + 1) != Matregalu)
                                 {
-                                    remaining = Matregalu.Substring(5);
+                                    remaining = Matregalu.Substring(RudraGana + 1);
                                 }
                                 else
                                 {
@@ -595,9 +595,9 @@ namespace ಛಂಧಸ್ಸು
                         else
                         {
                             string remaining;
-                            if (Matregalu.Substring(0, 4) != Matregalu)
+                            if (Matregalu.Substring(0, RudraGana) != Matregalu)
                             {
-                                remaining = Matregalu.Substring(4);
+                                remaining = Matregalu.Substring(RudraGana);
                             }
                             else
                             {
