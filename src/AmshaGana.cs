@@ -54,7 +54,7 @@ namespace ಛಂಧಸ್ಸು
             {"ವಿಷ್ಣು","ಬ್ರಹ್ಮ","ವಿಷ್ಣು", "ಬ್ರಹ್ಮ","ವಿಷ್ಣು", "ರುದ್ರ"}
 };
 
-        private string[,] AtalavediPadya = new string[,]
+        private string[,] AtavaladiPadya = new string[,]
 {
             {"ಬ್ರಹ್ಮ","ಬ್ರಹ್ಮ", "ಬ್ರಹ್ಮ", "ವಿಷ್ಣು","ವಿಷ್ಣು"},
             {"ಬ್ರಹ್ಮ","ಬ್ರಹ್ಮ","ಬ್ರಹ್ಮ","ಬ್ರಹ್ಮ","ಬ್ರಹ್ಮ"},
@@ -262,7 +262,7 @@ namespace ಛಂಧಸ್ಸು
                         AppendAmshaGana(AkkarikePadya, Padya);
                         break;
                     case "ಗೀತಿಕೆ: ಆಟವಲದಿ":
-                        AppendAmshaGana(AtalavediPadya, Padya);
+                        AppendAmshaGana(AtavaladiPadya, Padya);
                         break;
                     case "ಗೀತಿಕೆ: ತೇಟಗೀತಿ":
                         AppendAmshaGana(TetagitiPadya, Padya);
@@ -704,7 +704,7 @@ namespace ಛಂಧಸ್ಸು
                 return PadyaType;
 
             PadyaType = "ಗೀತಿಕೆ: ಆಟವಲದಿ";
-            IsValidAmshaGana = ValidateAmshaGana(AtalavediPadya);
+            IsValidAmshaGana = ValidateAmshaGana(AtavaladiPadya);
             if (IsValidAmshaGana)
                 return PadyaType;
 
